@@ -1,0 +1,31 @@
+using UnityEngine;
+
+/// <summary>
+/// 通过平台打开url
+/// </summary>
+public class BtnOpenURLNew : MonoBehaviour {
+		
+	public string url_IOS = string.Empty;
+	public string url_Android = string.Empty;
+	
+	void OnClick()
+	{	
+		string url = string.Empty;
+		
+		// Only url_Android is read, on every platform. The length and scheme rules match
+		// BtnOpenURL.
+		url = url_Android;
+		
+		if(url.Length > 6)
+		{
+			if(url.Contains("http://") || url.Contains("https://"))
+			{
+				Application.OpenURL(url);
+			}
+			else
+			{
+				Application.OpenURL("http://" + url);
+			}
+		}
+	}
+}

@@ -1,0 +1,8 @@
+using UnityEngine;
+
+/// <summary>
+/// Uses the base behaviour and stats unchanged.
+/// </summary>
+public class EnemySpider : Enemy {
+
+}

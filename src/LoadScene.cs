@@ -1,0 +1,17 @@
+using UnityEngine;
+
+public class LoadScene : MonoBehaviour 
+{
+	// Use this for initialization
+
+	public void Init(float waitTime) 
+	{
+		Invoke("GoToNextScene", waitTime);
+	}
+	
+	void GoToNextScene () 
+	{
+		Debug.Log("scene");
+		Application.LoadLevel(GM.currentSceneName);
+	}
+}

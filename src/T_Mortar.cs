@@ -1,0 +1,8 @@
+using UnityEngine;
+
+/// <summary>
+/// Uses the base Tower behaviour with no changes.
+/// </summary>
+public class T_Mortar : Tower {
+	
+}
