@@ -3,6 +3,10 @@ using UnityEngine;
 public class LoadScene : MonoBehaviour 
 {
 	// Use this for initialization
+	void Start()
+	{
+		Init(1f);
+	}
 
 	public void Init(float waitTime) 
 	{

@@ -1,0 +1,8 @@
+public enum CharState {
+    Idle,
+    Move,
+    Attack,
+    UnderAttack,
+    Static,
+    Death
+}

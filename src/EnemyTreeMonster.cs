@@ -1,0 +1,5 @@
+/// <summary>
+/// Tree monsters: enemies the Bagua tree monster builds on.
+/// </summary>
+public class EnemyTreeMonster : Enemy {
+}

@@ -1,0 +1,8 @@
+public enum EquipType {
+    Weapon,
+    Cloth,
+    Boot,
+    Necklace,
+    Helmet,
+    Ring
+}

@@ -1,0 +1,8 @@
+public enum IAPChinaMobilMMItem {
+    FewGems,
+    SomeGems,
+    LotsOfGems,
+    FewSkillPoints,
+    SomeSkillPoints,
+    LotsOfSkillPoints
+}

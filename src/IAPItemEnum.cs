@@ -1,0 +1,10 @@
+public enum IAPItemEnum {
+    FewGems,
+    SomeGems,
+    MoreGems,
+    LotsOfGems,
+    FewSkillPoints,
+    SomeSkillPoints,
+    MoreSkillPoints,
+    LotsOfSkillPoints
+}

@@ -1,0 +1,8 @@
+[System.Serializable]
+public class StatGoods : StatProps {
+    public int quantity;
+
+    public StatGoods Copy() {
+        return (StatGoods)MemberwiseClone();
+    }
+}

@@ -1,0 +1,41 @@
+// Stand-in for HUDText of NGUI's "HUD Text" add-on, for running the game's scripts without Unity.
+using System.Collections.Generic;
+using UnityEngine;
+
+public class HUDText : MonoBehaviour {
+    // Seconds after its stay time that an entry starts to fade, and that it is gone.
+    const float fadeStart = 1f;
+    const float fadeEnd = 3f;
+
+    // What is shown now, newest last, with each entry's colour (alpha falls as it fades).
+    public List<string> texts = new List<string>();
+    public List<Color> colors = new List<Color>();
+    List<float> ends = new List<float>();
+
+    // Numbers show signed and rounded ("-12", "+5"); anything else as its text.
+    public void Add(object obj, Color c, float stayDuration) {
+        string text = obj.ToString();
+        if (obj is float || obj is int) {
+            float val = System.Convert.ToSingle(obj);
+            text = (val < 0f ? "-" : "+") + Mathf.RoundToInt(Mathf.Abs(val));
+        }
+        texts.Add(text);
+        colors.Add(c);
+        ends.Add(Time.time + stayDuration);
+    }
+
+    void Update() {
+        for (int i = texts.Count - 1; i >= 0; i--) {
+            float t = Time.time - ends[i];
+            if (t >= fadeEnd) {
+                texts.RemoveAt(i);
+                colors.RemoveAt(i);
+                ends.RemoveAt(i);
+            } else if (t > fadeStart) {
+                Color c = colors[i];
+                c.a = (fadeEnd - t) / (fadeEnd - fadeStart);
+                colors[i] = c;
+            }
+        }
+    }
+}

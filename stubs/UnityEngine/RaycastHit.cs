@@ -1,0 +1,12 @@
+// Stand-in for the Unity engine's RaycastHit (UnityEngine), for running the game's scripts without Unity.
+namespace UnityEngine {
+    public struct RaycastHit {
+        public Vector3 point { get; set; }
+        public float distance { get; set; }
+        public Collider collider { get; internal set; }
+
+        public Transform transform {
+            get { return collider != null ? collider.transform : null; }
+        }
+    }
+}

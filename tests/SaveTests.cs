@@ -1,0 +1,51 @@
+using UnityEngine;
+using Xunit;
+
+namespace Game.Tests {
+
+    public class SaveTests {
+
+        // GM's save password and slot 2's PlayerPrefs key (private constants in GM.cs).
+        const string Password = "REPLACE_WITH_SAVE_KEY";
+        const string Slot2Key = "woepuxyigdpvuyh";
+
+        static PlayerData ReadSlot2() {
+            return ReadFileTool.JsonToClass<PlayerData>(KMTools.Decrypt(PlayerPrefs.GetString(Slot2Key, string.Empty), Password));
+        }
+
+        [Fact]
+        public void NewSaveIsWrittenToTheSlotAndReadBack() {
+            PlayerPrefs.DeleteAll();
+            GM.LoadJsonData();
+            GM.SelectPlayer(2);
+
+            GM.LoadPlayerDate();
+
+            PlayerData saved = ReadSlot2();
+            Assert.Equal("T0101_CrossBow", saved.existingTower[0]);
+            Assert.Equal(1, saved.towerLevel[0]);
+            Assert.Equal(100, saved.playerCopper);
+            Assert.Equal(50, saved.playerGold);
+            Assert.Equal("equip_weapon_01", saved.equippedWeapon);
+
+            // A change saved now must be what the next load reads, not a fresh save.
+            GM.UpgradeTower("T0101_CrossBow");
+            GM.SavePlayerData();
+            GM.LoadPlayerDate();
+
+            Assert.Equal(2, GM.FindTLevelByStrKey("T0101_CrossBow"));
+            Assert.Equal(2, ReadSlot2().towerLevel[0]);
+            Assert.Equal("equip_weapon_01", GM.getStrKeyWeapon);
+        }
+
+        [Fact]
+        public void DecryptGivesNullForTextItCannotDecrypt() {
+            string text = "{\"playerCopper\":100,\"playerGold\":50,\"device\":\"ID1\"}";
+            Assert.Equal(text, KMTools.Decrypt(KMTools.Encrypt(text, Password), Password));
+
+            Assert.Null(KMTools.Decrypt(string.Empty, Password));
+            Assert.Null(KMTools.Decrypt("not a save", Password));
+            Assert.Null(KMTools.Decrypt(KMTools.Encrypt(text, "another key"), Password));
+        }
+    }
+}
