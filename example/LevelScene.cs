@@ -154,6 +154,10 @@ public static class LevelScene {
             Tower<Tower0009>(StrKeyForTower.T0113_Recover, Shot<ProjectileT0009>(effectHit))
         };
         ((T_Bola)towers[1]).effectHit = effectHit;
+        // The breath and the healing field reach around them; the other shots keep the default size.
+        towers[4].projectilePre.speed = 5;
+        towers[4].projectilePre.radius = 1.5f;
+        towers[12].projectilePre.radius = 4;
         LineRenderer lightning = new GameObject("Lightning").AddComponent<LineRenderer>();
         lightning.material = new Material(Shader.Find("Lightning"));
         ((T_Telsa)towers[3]).lightningPre = Make.Prefab(lightning);
@@ -245,10 +249,12 @@ public static class LevelScene {
         go.layer = enemyLayer;
         Make.Clips(go, "attack01", "attack02", "idle", "walk", "run", "dead", "underAttack");
         Enemy e = (Enemy)go.AddComponent(type);
+        // The body stands on its pivot (the feet), as the shots aim 1.5 above it.
+        e.GetComponent<CapsuleCollider>().center = new Vector3(0, 1, 0);
         go.AddComponent<EnemyAnim>();
         go.AddComponent<AudioSource>();
         e.key = key;
-        e.radius = 1f;
+        e.radius = 1.5f;
         e.firePoint = Make.Obj(go, "FirePoint", 0, 1, 1).transform;
         e.GetComponent<EnemyHUD>().HUDPos = Make.Obj(go, "HUDPos", 0, 2.5f, 0).transform;
         if (e is EnemyRanged) e.projectilePre = shot;
@@ -265,13 +271,14 @@ public static class LevelScene {
     static void BuildPlot(GameObject ui) {
         ActionBase plot = Make.Add<ActionBase>(ui, "ActionBase", 300, -100);
         plot.plotRoot = Make.Obj(plot.gameObject, "PnlPlot");
+        plot.dialog = Make.Button<DisplayDialog>(plot.plotRoot, "Dialog", 0, -30);
+        plot.dialog.mLabel = Make.Label(plot.dialog.gameObject, "Text");
         plot.message = Make.Add<UIMessage>(plot.plotRoot, "Message");
         plot.message.charName = Make.Label(plot.message.gameObject, "CharName", "", 0, 60);
         plot.message.charHead = Make.Sprite(plot.message.gameObject, "CharHead", "", -100, 60);
-        plot.message.message = Make.Label(plot.message.gameObject, "Text", "", 0, 30);
+        // One label: UIMessage sets the line, DisplayDialog types it.
+        plot.message.message = plot.dialog.mLabel;
         Make.Sprite(plot.message.gameObject, "Bubble", "dlg_bg").gameObject.AddComponent<UIScaleToWidget>().target = plot.message.message;
-        plot.dialog = Make.Button<DisplayDialog>(plot.plotRoot, "Dialog", 0, -30);
-        plot.dialog.mLabel = Make.Label(plot.dialog.gameObject, "Text");
         Make.Button<BtnContinueGame>(plot.plotRoot, "BtnContinueGame", 150, -30);
     }
 }

@@ -83,6 +83,7 @@ public static class MenuScene {
         GameObject resetDialog = Make.Hidden(slots, "DlgResetSave");
         Make.Label(resetDialog, "LblResetTip", "Start this save again?");
         Make.Close(resetDialog, slots);
+        Make.Label(resetDialog.transform.Find("BtnClose").gameObject, "LblCancel").gameObject.AddComponent<UILocalize>().key = "cancel";
         for (int i = 1; i <= 3; i++) {
             Make.Button<BtnSelectPlayer>(slots, "BtnSelectPlayer" + i, 0, -i * 60).slot = i;
             BtnSetSave reset = Make.Button<BtnSetSave>(slots, "BtnSetSave" + i, 120, -i * 60);
@@ -94,6 +95,7 @@ public static class MenuScene {
         DragTextList about = Make.Add<DragTextList>(slots, "AboutText", -200, -240);
         about.textLabel = Make.Label(about.gameObject, "Text", "Dungeon Crisis\nDefend the dungeon\nwith towers and your hero.\nEarn copper, gold and EXP.\nUpgrade towers and gear.\nThanks for playing!");
         about.style = UITextList.Style.Chat;
+        about.gameObject.AddComponent<BoxCollider>().size = new Vector3(200, 120, 1);
 
         // The bar over every panel: counters and panel buttons.
         UILabel copper = Make.Label(common, "LabCopper", "0", -300, 300);
@@ -125,7 +127,7 @@ public static class MenuScene {
     /// The hero and the towers: stats, models, unlocks and upgrades.
     /// </summary>
     static void BuildUpgrade(GameObject panel, UnlockSkillCtrl unlock) {
-        UpgradeCtrl up = panel.AddComponent<UpgradeCtrl>();
+        UpgradeCtrl up = Make.Add<UpgradeCtrl>(panel, "UpgradeCtrl");
         up.charName = Make.Label(panel, "CharName", "", -200, 200);
         up.level = Make.Label(panel, "Level", "", -200, 170);
         up.charDesc = Make.Label(panel, "CharDesc", "", -200, 140);
@@ -135,6 +137,7 @@ public static class MenuScene {
         up.effectPoint = Make.Obj(panel, "EffectPoint");
         up.modelPos = Make.Obj(panel, "ModelPos", -200, 0);
         up.spiModelObj = up.modelPos.AddComponent<SpinWithMouse>();
+        up.modelPos.AddComponent<BoxCollider>().size = new Vector3(120, 70, 1);
         up.effectUpgrade = Make.Prefab(new GameObject("EffectUpgrade"));
         up.soundEffect = Make.Sound("upgrade");
         up.charPrefab = Model("HeroModel");
@@ -243,15 +246,20 @@ public static class MenuScene {
             props.allCharSlot[i] = Slot<PropsSlot>(bag, "BagSlot" + i, i % 5 * 50, -i / 5 * 50, soundEquip, soundGoods);
         }
         UIPanel shopClip = Make.Add<UIPanel>(panel, "ShopList", 100, 200);
-        shopClip.clipRange = new Vector4(0, -200, 200, 400);
+        shopClip.clipRange = new Vector4(0, -125, 200, 250);
         props.allShopSlot = new PropsSlot[pres.Count];
+        // The list scrolls when a slot is dragged up or down.
+        UIDraggablePanel scroll = shopClip.gameObject.AddComponent<UIDraggablePanel>();
+        scroll.scale = new Vector3(0, 1, 0);
         for (int i = 0; i < pres.Count; i++) {
             props.allShopSlot[i] = Slot<ShopSlot>(shopClip.gameObject, "ShopSlot" + i, 0, -i * 50, soundEquip, soundGoods);
+            props.allShopSlot[i].gameObject.AddComponent<UIDragPanelContents>().draggablePanel = scroll;
         }
         DisableColliderOutPanel clip = shopClip.gameObject.AddComponent<DisableColliderOutPanel>();
         clip.panel = shopClip;
-        clip.topOrLeft = Make.Obj(shopClip.gameObject, "Top", 0, 0).transform;
-        clip.bottomOrRight = Make.Obj(shopClip.gameObject, "Bottom", 0, -400).transform;
+        // The clip window's edges stay put while the list scrolls: the last slots start outside.
+        clip.topOrLeft = Make.Obj(panel, "ShopTop", 100, 200).transform;
+        clip.bottomOrRight = Make.Obj(panel, "ShopBottom", 100, -50).transform;
         clip.items = new Collider[props.allShopSlot.Length];
         for (int i = 0; i < clip.items.Length; i++) clip.items[i] = props.allShopSlot[i].collider;
 
@@ -268,7 +276,10 @@ public static class MenuScene {
         BtnBuy buy = Make.Button<BtnBuy>(buttons, "BtnBuy", 0, 0);
         buy.selectPanle = Make.Hidden(panel, "PnlBuyConfirm");
         Make.Label(buy.selectPanle, "LblBuyTip", "Buy this item?");
-        Make.Button<BtnBuyYes>(buy.selectPanle, "BtnBuyYes", 0, -40);
+        // Yes also closes the confirm.
+        BtnGoToPanel yes = Make.Button<BtnBuyYes>(buy.selectPanle, "BtnBuyYes", 0, -40).gameObject.AddComponent<BtnGoToPanel>();
+        yes.toPanel = panel;
+        yes.hideLowPanel.Add(buy.selectPanle);
         Make.Close(buy.selectPanle, panel);
         Make.Button<BtnSellProps>(buttons, "BtnSellProps", 0, -50);
         Make.Button<BtnPutOnEquip>(buttons, "BtnPutOnEquip", 0, -100);

@@ -72,12 +72,13 @@ public static class AchievementCtrl {
     }
 
     /// <summary>
-    /// Marks the achievement done once its counter reaches the target, and reports its progress
-    /// to Game Center.
+    /// Keeps the counter in the slot (callers raise it after their save), marks the achievement
+    /// done once it reaches the target, and reports its progress to Game Center.
     /// </summary>
     public static void RefreshAch(int achIndex) {
         AchievementParam ap = achs[achIndex];
         int count = (int)typeof(AchievementProgress).GetField(ap.counter).GetValue(curAch);
+        PlayerPrefs.SetInt(playerKey + "ach" + ap.counter, count);
         if (achState.isDone[achIndex] == 0 && count >= ap.target) {
             achState.isDone[achIndex] = 1;
             SaveAchievement();

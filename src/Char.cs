@@ -23,6 +23,46 @@ public class Char : LifeBody {
         InvokeRepeating("RecoverMP", stat.MPCycleTime, stat.MPCycleTime);
     }
 
+    void Update() {
+        if (isInit) {
+            UpdateState();
+        }
+    }
+
+    /// <summary>
+    /// The hero stands its ground: it hits the target in ATKRange every ATKInterval, and looks for
+    /// another when the target is dead or out of range.
+    /// </summary>
+    protected override void UpdateState() {
+        if (attackTarget == null || attackTarget.state == CharState.Death || !IsInATKRange()) {
+            state = CharState.Idle;
+            SearchTarget();
+            return;
+        }
+        state = CharState.Attack;
+        if (IsATKTime()) {
+            paramTime = Time.time;
+            Attack();
+        }
+    }
+
+    protected override void Attack() {
+        LookAtTarget(attackTarget.transform.position);
+        attackTarget.UnderAttackByBody(this);
+    }
+
+    // The first live enemy in ATKRange, in spawn order.
+    protected override LifeBody SearchTarget() {
+        attackTarget = null;
+        foreach (Enemy e in EnemyCtrl.self.enemys) {
+            if (e.state != CharState.Death && IsInATKRange(e.gameObject)) {
+                attackTarget = e;
+                break;
+            }
+        }
+        return attackTarget;
+    }
+
     void RecoverMP() {
         AddMP((int)stat.MPRecover);
     }

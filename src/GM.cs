@@ -809,7 +809,7 @@ public static class GM
         string str = KMTools.Decrypt(encryptedStr, password);
       
         //首次进入游戏没有数据
-        if (str == null || str == "null")
+        if (encryptedStr == string.Empty || str == "null")
         {
             Debug.Log("首次进入游戏");
             encryptedStr = SaveNull();
@@ -849,12 +849,6 @@ public static class GM
                 playerData = ReadFileTool.JsonToClass<PlayerData>(str);
             }
 		}
-
-        #region 万一,啥了
-        encryptedStr = GetStr(playerDatePrefsName);
-        str = KMTools.Decrypt(encryptedStr, password);
-        playerData = ReadFileTool.JsonToClass<PlayerData>(str);
-        #endregion
 
         // An empty key means the slot is unequipped; otherwise the stat is rebuilt from key and
         // level.

@@ -8,6 +8,7 @@ public class T_Denfence : Tower {
 	void Update ()
 	{
 		if (isInit) {
+			UpdateState ();
 			// Update also collects every 500 frames, alongside the collection every 15 frames in
 			// UpdateState.
 			if (Time.frameCount % 500 == 0) {	

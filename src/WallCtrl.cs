@@ -268,6 +268,8 @@ public class WallCtrl : MonoBehaviour {
     public void BtnCloseWallPanel()
     {
         KMTools.SetActive(wallInfoPanel, false);
+        // The redeemed points are spent: show (and redeem) what is left, not the last poll.
+        Refresh();
     }
 
 

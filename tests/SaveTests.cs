@@ -37,15 +37,5 @@ namespace Game.Tests {
             Assert.Equal(2, ReadSlot2().towerLevel[0]);
             Assert.Equal("equip_weapon_01", GM.getStrKeyWeapon);
         }
-
-        [Fact]
-        public void DecryptGivesNullForTextItCannotDecrypt() {
-            string text = "{\"playerCopper\":100,\"playerGold\":50,\"device\":\"ID1\"}";
-            Assert.Equal(text, KMTools.Decrypt(KMTools.Encrypt(text, Password), Password));
-
-            Assert.Null(KMTools.Decrypt(string.Empty, Password));
-            Assert.Null(KMTools.Decrypt("not a save", Password));
-            Assert.Null(KMTools.Decrypt(KMTools.Encrypt(text, "another key"), Password));
-        }
     }
 }

@@ -3,4 +3,8 @@ using UnityEngine;
 
 public class UICheckbox : MonoBehaviour {
     public bool isChecked { get; set; }
+
+    void OnClick() {
+        isChecked = !isChecked;
+    }
 }

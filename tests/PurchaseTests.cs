@@ -1,0 +1,155 @@
+using System.Reflection;
+using UnityEngine;
+using Xunit;
+
+namespace Game.Tests {
+
+    public class PurchaseTests {
+
+        // GM's save password and slot 1's PlayerPrefs key (private constants in GM.cs).
+        static PlayerData Slot1() {
+            return ReadFileTool.JsonToClass<PlayerData>(KMTools.Decrypt(PlayerPrefs.GetString("kljdhcqevbimeehtr", string.Empty), "REPLACE_WITH_SAVE_KEY"));
+        }
+
+        static bool Shown(string name) {
+            return Engine.Find(name) != null;
+        }
+
+        // WallCtrl caches the provider it read from PlayerPrefs; a new game reads it again.
+        static void ForgetWallType() {
+            typeof(WallCtrl).GetField("currentInt", BindingFlags.NonPublic | BindingFlags.Static).SetValue(null, 0);
+        }
+
+        [Fact]
+        public void UnpaidPurchaseFailsAndOnlyACompletedOneCredits() {
+            Play.Menu();
+            Play.Do("click BtnSelectPlayer1", "send MenuCtrl ShowIAPMainPanel");
+            Assert.True(Shown("PnlIAPChinaMM"));
+            PlayerData before = Slot1();
+
+            Play.Do("click IAP_LotsOfGems");
+            Assert.True(Shown("DlgIAPFail"));
+            Assert.False(Shown("DlgIAPSucceed"));
+            Assert.Equal(before.playerGold, Slot1().playerGold);
+
+            ChinamobileIAPAgent.RaisePurchaseCompleted(new ChinamobileIAPReceipt { sku = "30000819349603" });
+            ChinamobileIAPAgent.RaisePurchaseCompleted(new ChinamobileIAPReceipt { sku = "30000819349604" });
+            Assert.True(Shown("DlgIAPSucceed"));
+            Assert.False(Shown("DlgIAPFail"));
+            Assert.Equal(before.playerGold + 200, Slot1().playerGold);
+            Assert.Equal(before.playerPoint + 5000, Slot1().playerPoint);
+
+            Play.Do("send MenuCtrl PurchaseCancled");
+            Assert.False(Shown("PnlIAPDialog"));
+            Play.NoErrors();
+        }
+
+        [Fact]
+        public void GoldIsConvertedToCopperOnlyOnOK() {
+            Play.Menu();
+            Play.Do("click BtnSelectPlayer1");
+            PlayerData before = Slot1();
+
+            Play.Do("send MenuCtrl ShowConvertGoldsToSomeCoppersWin", "send KMUITools BtnCancel");
+            Assert.False(Shown("MessageBox"));
+            Assert.Equal(before.playerCopper, Slot1().playerCopper);
+
+            Play.Do("send MenuCtrl ShowConvertGoldsToFewCoppersWin");
+            Assert.Equal("Exchange some gold for coppers?", Play.Find<UILabel>("LabMessage").text);
+            Play.Do("send KMUITools BtnOK");
+            Assert.False(Shown("MessageBox"));
+            Assert.Equal(before.playerCopper + 2000, Slot1().playerCopper);
+            Assert.Equal(before.playerGold - 10, Slot1().playerGold);
+            Play.NoErrors();
+        }
+
+        [Fact]
+        public void AdsAreRemovedForGoldOnce() {
+            Play.Menu();
+            Play.Do("click BtnSelectPlayer1");
+            int gold = Slot1().playerGold;
+
+            Play.Do("send MenuCtrl ShowRemoveADWin", "send KMUITools BtnOK");
+            Assert.Equal(1, PlayerPrefs.GetInt("isRemoveAd", 0));
+            Assert.Equal(gold - 100, Slot1().playerGold);
+
+            Play.Do("send MenuCtrl ShowRemoveADWin", "send KMUITools BtnOK");
+            Assert.Equal(gold - 100, Slot1().playerGold);
+            Play.NoErrors();
+        }
+
+        [Fact]
+        public void TapjoyPointsAreRedeemedOnceAndSpent() {
+            ForgetWallType();
+            TapjoyPlugin.SpendTapPoints(TapjoyPlugin.QueryTapPoints());
+            TapjoyPlugin.AwardTapPoints(120);
+            Play.Menu();
+            Play.Do("click BtnSelectPlayer1", "send MenuCtrl ShowIAPMainPanel");
+            Assert.True(Shown("BtnFreeGold(Clone)"));
+            Play.Do("send WallCtrl BtnToWallPanelInMenu", "wait 20");
+            Assert.False(Shown("PnlIAPChinaMM"));
+            Assert.True(Shown("TapjoyButtonsAndroid(Clone)"));
+            Assert.Equal("120", Play.Find<UILabel>("LabScore").text);
+            Assert.Equal("12", Play.Find<UILabel>("LabRedeemGold").text);
+            Assert.Equal("600", Play.Find<UILabel>("LabRedeemEXP").text);
+            Assert.Contains("Tapjoy: offer wall", Play.Do("send WallCtrl BtnToWall"));
+            PlayerData before = Slot1();
+
+            Play.Do("send WallCtrl BtnRedeemGold");
+            Assert.False(Shown("PnlWall"));
+            Assert.Equal(0, TapjoyPlugin.QueryTapPoints());
+            Assert.Equal(before.playerGold + 12, Slot1().playerGold);
+
+            // New points: not redeemed within 3 seconds of the last, and redeemed only once.
+            TapjoyPlugin.AwardTapPoints(40);
+            Play.Do("send WallCtrl BtnCloseWallPanel", "send WallCtrl BtnRedeemEXP");
+            Assert.Equal(before.playerPoint, Slot1().playerPoint);
+            Play.Do("wait 3.1", "send WallCtrl BtnRedeemEXP", "wait 3.1", "send WallCtrl BtnRedeemEXP", "send WallCtrl BtnRedeemGold");
+            Assert.Equal(before.playerPoint + 200, Slot1().playerPoint);
+            Assert.Equal(before.playerGold + 12, Slot1().playerGold);
+            Play.Do("send WallCtrl BtnToWallPanelInMenu");
+            Assert.Equal("0", Play.Find<UILabel>("LabScore").text);
+            Play.NoErrors();
+        }
+
+        [Fact]
+        public void YouMiRunsItsEditorBranch() {
+            Play.Menu();
+            Play.Do("click BtnSelectPlayer1");
+            PlayerPrefs.SetInt("WallType", (int)WallCtrl.WallType.YouMi);
+            ForgetWallType();
+            Engine.LoadScene("Menu");
+            Play.Do("wait 0.1", "send MenuCtrl ShowIAPMainPanel", "send WallCtrl BtnToWallPanelInMenu");
+            Assert.True(Shown("YouMiButtons(Clone)"));
+            Assert.Equal(string.Empty, Play.Do("send WallCtrl BtnToWall"));
+
+            YoumiDemo demo = new GameObject("YoumiDemo").AddComponent<YoumiDemo>();
+            Input.mousePosition = new Vector3(80, 460, 0);
+            Input.SetButton("Fire1", true);
+            Engine.Step();
+            Assert.Null(demo.onLineLabelText);
+            Input.SetButton("Fire1", false);
+            Engine.Step();
+            Assert.Equal("online parameter:NULL", demo.onLineLabelText);
+            Assert.Equal("0 Points Remained", demo.LabelText);
+            ForgetWallType();
+            Play.NoErrors();
+        }
+
+        [Fact]
+        public void MoreAppsAndLinksOpen() {
+            Play.Menu();
+            Play.Do("click BtnSelectPlayer1");
+            Assert.Contains("Chartboost: more apps", Play.Do("send MenuCtrl BtnShowMoreApps"));
+            Assert.Equal("OpenURL http://www.example.com\nOpenURL http://www.example.com/android\nOpenURL www.example.com\n",
+                Play.Do("click BtnOpenURL", "click BtnOpenURLNew", "click UrlLabel"));
+
+            BtnOpenURL link = Play.Find<BtnOpenURL>("BtnOpenURL");
+            link.url = "a.b.cn";
+            Assert.Equal(string.Empty, Play.Do("click BtnOpenURL"));
+            link.url = "https://a.b.cn";
+            Assert.Equal("OpenURL https://a.b.cn\n", Play.Do("click BtnOpenURL"));
+            Play.NoErrors();
+        }
+    }
+}
