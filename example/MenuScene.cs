@@ -93,7 +93,7 @@ public static class MenuScene {
         }
         slots.AddComponent<SetActive>().target = common;
         DragTextList about = Make.Add<DragTextList>(slots, "AboutText", -200, -240);
-        about.textLabel = Make.Label(about.gameObject, "Text", "Dungeon Crisis\nDefend the dungeon\nwith towers and your hero.\nEarn copper, gold and EXP.\nUpgrade towers and gear.\nThanks for playing!");
+        about.textLabel = Make.Label(about.gameObject, "Text", "About\nDefend the village\nwith towers and your hero.\nEarn copper, gold and EXP.\nUpgrade towers and gear.\nThanks for playing!");
         about.style = UITextList.Style.Chat;
         about.gameObject.AddComponent<BoxCollider>().size = new Vector3(200, 120, 1);
 

@@ -14,11 +14,6 @@ namespace Game.Tests {
             return Row(i).Find("BtnGet").GetComponent<LabelInGroup>().labTarget.text;
         }
 
-        // Slot 1's save (GM's key and password).
-        static int SavedCopper() {
-            return ReadFileTool.JsonToClass<PlayerData>(KMTools.Decrypt(PlayerPrefs.GetString("kljdhcqevbimeehtr", ""), "REPLACE_WITH_SAVE_KEY")).playerCopper;
-        }
-
         // One equipment upgrade with copper: achievement 18's target.
         static void UpgradeEquip() {
             Random.seed = 1;
@@ -82,13 +77,13 @@ namespace Game.Tests {
             Play.Do("click BtnSelectPlayer1");
             UpgradeEquip();
             Restart();
-            int copper = SavedCopper();
+            int copper = Play.Saved().playerCopper;
 
             // What `send Achievement BtnGet` does, on the row earned.
             Play.Do("click BtnToAchievement");
             Row(18).gameObject.SendMessage("BtnGet");
             Assert.Equal("Got", Button(18));
-            Assert.Equal(copper + 100, SavedCopper());
+            Assert.Equal(copper + 100, Play.Saved().playerCopper);
 
             Restart();
             Assert.Equal("Got", Button(18));

@@ -6,14 +6,6 @@ namespace Game.Tests {
 
     public class BattleTests {
 
-        // GM's save password and slot 1's PlayerPrefs key (private constants in GM.cs).
-        const string Password = "REPLACE_WITH_SAVE_KEY";
-        const string Slot1Key = "kljdhcqevbimeehtr";
-
-        static PlayerData Slot1() {
-            return ReadFileTool.JsonToClass<PlayerData>(KMTools.Decrypt(PlayerPrefs.GetString(Slot1Key, string.Empty), Password));
-        }
-
         // A level not yet open on the map, started as BtnStart does.
         static void Start(string level, Difficulty d) {
             Play.Menu();
@@ -142,22 +134,22 @@ namespace Game.Tests {
             Play.Level("InitLevel_1_1", Difficulty.Easy);
             Until(() => GUICtrl.self.kills == 1);
             Play.Do("click Copper");
-            Assert.Equal(110, Slot1().playerCopper);
+            Assert.Equal(110, Play.Saved().playerCopper);
             Assert.Equal("10", Play.Find<UILabel>("LabCopper").text);
             Assert.Null(Engine.Find("Copper(Clone)"));
             Until(() => GUICtrl.self.kills == 2);
             Engine.Find("Copper(Clone)").SendMessage("CollectEvent", Hero.gameObject);
-            Assert.Equal(120, Slot1().playerCopper);
+            Assert.Equal(120, Play.Saved().playerCopper);
             Play.NoErrors();
         }
 
         [Fact]
         public void AWonLevelIsScoredAndOpensTheNextOnTheMap() {
             Play.Level("InitLevel_1_1", Difficulty.Easy);
-            int exp = Slot1().playerPoint;
+            int exp = Play.Saved().playerPoint;
             Until(() => GameCtrl.self.winPanel.activeSelf, 100);
             Assert.Equal(Mathf.CeilToInt(Hero.stat.HPPercent * 100), GM.LoadLevelScore());
-            Assert.Equal(exp + GUICtrl.self.EXP, Slot1().playerPoint);
+            Assert.Equal(exp + GUICtrl.self.EXP, Play.Saved().playerPoint);
             Assert.False(GameCtrl.self.losePanel.activeSelf);
             Play.Do("click BtnToMenu", "wait 1.5");
             Assert.Equal("Menu", Application.loadedLevelName);
@@ -183,7 +175,7 @@ namespace Game.Tests {
             Play.Level("InitLevel_1_1", Difficulty.Easy);
             GameSceneData data = GM.gameData;
             Play.Do("pause");
-            Assert.Equal("{}", KMTools.Decrypt(PlayerPrefs.GetString("bd", ""), Password));
+            Assert.Equal("{}", KMTools.Decrypt(PlayerPrefs.GetString("bd", ""), Play.Password));
             Assert.Same(data, GM.gameData);
             Play.Do("pause");
             Assert.NotSame(data, GM.gameData);

@@ -5,11 +5,6 @@ namespace Game.Tests {
 
     public class ItemTests {
 
-        // Slot 1's PlayerPrefs key and GM's save password (private constants in GM.cs).
-        static PlayerData Saved() {
-            return ReadFileTool.JsonToClass<PlayerData>(KMTools.Decrypt(PlayerPrefs.GetString("kljdhcqevbimeehtr", string.Empty), "REPLACE_WITH_SAVE_KEY"));
-        }
-
         static Props In(string slot) {
             return Play.Find<PropsSlot>(slot).props;
         }
@@ -75,7 +70,7 @@ namespace Game.Tests {
             Assert.Equal("equip_cloth_01", In("BagSlot0").stat.strKey);
             Assert.Equal(1, ((Goods)In("BagSlot1")).gStat.quantity);
             Assert.Equal("drop_goods", SoundCtrl.self.audio.clip.name);
-            PlayerData s = Saved();
+            PlayerData s = Play.Saved();
             Assert.Equal(new[] { "equip_cloth_01", "goods_potion_hp" }, s.bagProps[0..2]);
             Assert.Equal(new[] { 1, 1 }, s.PropLevelOrCount[0..2]);
             Assert.Equal(100 - 100 - 50, s.playerCopper);
@@ -86,7 +81,7 @@ namespace Game.Tests {
             Play.Do("click BtnBuyYes");
             Assert.NotNull(Engine.Find("PnlBagFull"));
             Assert.Null(In("BagSlot2"));
-            Assert.Equal(-50, Saved().playerCopper);
+            Assert.Equal(-50, Play.Saved().playerCopper);
             Play.NoErrors();
         }
 
@@ -98,13 +93,13 @@ namespace Game.Tests {
 
             Assert.Null(In("BagSlot0"));
             Assert.NotNull(In("ShopSlot0"));
-            Assert.True(string.IsNullOrEmpty(Saved().bagProps[0]));
-            Assert.Equal(100 - 100 + 50, Saved().playerCopper);
+            Assert.True(string.IsNullOrEmpty(Play.Saved().bagProps[0]));
+            Assert.Equal(100 - 100 + 50, Play.Saved().playerCopper);
 
             // Only bag items are sold.
             Play.Do("click EquipSlot_Weapon", "click BtnSellProps");
             Assert.NotNull(In("EquipSlot_Weapon"));
-            Assert.Equal(50, Saved().playerCopper);
+            Assert.Equal(50, Play.Saved().playerCopper);
             Play.NoErrors();
         }
 
@@ -120,7 +115,7 @@ namespace Game.Tests {
             Assert.Null(In("BagSlot0"));
             Assert.Same(bought, In("EquipSlot_Weapon"));
             Assert.Same(starter, In("BagSlot1"));
-            PlayerData s = Saved();
+            PlayerData s = Play.Saved();
             Assert.Equal("equip_cloth_01", s.equippedArmor);
             Assert.True(string.IsNullOrEmpty(s.bagProps[0]));
             Assert.Equal("equip_weapon_01", s.bagProps[1]);
@@ -129,8 +124,8 @@ namespace Game.Tests {
             Play.Do("click EquipSlot_Cloth", "click BtnGetOffEquip", "wait 0.5");
             Assert.Null(In("EquipSlot_Cloth"));
             Assert.Equal("equip_cloth_01", In("BagSlot0").stat.strKey);
-            Assert.Equal("", Saved().equippedArmor);
-            Assert.Equal("equip_cloth_01", Saved().bagProps[0]);
+            Assert.Equal("", Play.Saved().equippedArmor);
+            Assert.Equal("equip_cloth_01", Play.Saved().bagProps[0]);
             Assert.Equal("200", Text("LabHP"));
 
             // With a full bag nothing is taken off.
@@ -152,8 +147,8 @@ namespace Game.Tests {
             Play.Do("click BtnUpgradeUseGlod", "wait 3");
             Assert.NotNull(Engine.Find("PnlUpgradeSucceed"));
             Assert.Equal(2, In("BagSlot0").stat.level);
-            Assert.Equal(2, Saved().PropLevelOrCount[0]);
-            Assert.Equal(50 - 5, Saved().playerGold);
+            Assert.Equal(2, Play.Saved().PropLevelOrCount[0]);
+            Assert.Equal(50 - 5, Play.Saved().playerGold);
 
             // Worn at level 2 (95%): seed 10 rolls 95 and fails, seed 0 rolls 72 and succeeds.
             Play.Do("click BtnPutOnEquip", "click EquipSlot_Weapon", "send EquipUpgradeCtrl BtnToUpgradePnl");
@@ -165,9 +160,9 @@ namespace Game.Tests {
             Random.seed = 0;
             Play.Do("click BtnUpgradeUseCopper", "wait 3");
             Assert.Equal(3, In("EquipSlot_Weapon").stat.level);
-            Assert.Equal(3, Saved().equippedWeaponLevel);
+            Assert.Equal(3, Play.Saved().equippedWeaponLevel);
             // Both tries paid.
-            Assert.Equal(0 - 200 - 200, Saved().playerCopper);
+            Assert.Equal(0 - 200 - 200, Play.Saved().playerCopper);
             Assert.Equal("40", Text("LabATK"));
 
             GM.AddPropInSlot("equip_ring_01", 10, 19);

@@ -6,8 +6,8 @@ namespace Game.Tests {
 
     public class MenuTests {
 
-        // Slot 1's primary and backup PlayerPrefs keys and GM's save password (private constants in GM.cs).
-        const string Slot1 = "kljdhcqevbimeehtr", Slot1Bak = "pwhjtlwvd", Password = "REPLACE_WITH_SAVE_KEY";
+        // Slot 1's backup PlayerPrefs key (a private constant in GM.cs).
+        const string Slot1 = Play.Slot1, Slot1Bak = "pwhjtlwvd", Password = Play.Password;
 
         // The app started again: the menu from its first start, the save kept.
         static void Restart() {

@@ -8,6 +8,16 @@ namespace Game.Tests {
     /// </summary>
     static class Play {
 
+        // GM's save password and slot 1's PlayerPrefs key (private constants in GM.cs).
+        public const string Password = "REPLACE_WITH_SAVE_KEY", Slot1 = "kljdhcqevbimeehtr";
+
+        /// <summary>
+        /// A slot's save as the game keeps it.
+        /// </summary>
+        public static PlayerData Saved(string slotKey = Slot1) {
+            return ReadFileTool.JsonToClass<PlayerData>(KMTools.Decrypt(PlayerPrefs.GetString(slotKey, string.Empty), Password));
+        }
+
         static System.IO.StringWriter errors;
 
         /// <summary>

@@ -6,11 +6,6 @@ namespace Game.Tests {
 
     public class PurchaseTests {
 
-        // GM's save password and slot 1's PlayerPrefs key (private constants in GM.cs).
-        static PlayerData Slot1() {
-            return ReadFileTool.JsonToClass<PlayerData>(KMTools.Decrypt(PlayerPrefs.GetString("kljdhcqevbimeehtr", string.Empty), "REPLACE_WITH_SAVE_KEY"));
-        }
-
         static bool Shown(string name) {
             return Engine.Find(name) != null;
         }
@@ -25,19 +20,19 @@ namespace Game.Tests {
             Play.Menu();
             Play.Do("click BtnSelectPlayer1", "send MenuCtrl ShowIAPMainPanel");
             Assert.True(Shown("PnlIAPChinaMM"));
-            PlayerData before = Slot1();
+            PlayerData before = Play.Saved();
 
             Play.Do("click IAP_LotsOfGems");
             Assert.True(Shown("DlgIAPFail"));
             Assert.False(Shown("DlgIAPSucceed"));
-            Assert.Equal(before.playerGold, Slot1().playerGold);
+            Assert.Equal(before.playerGold, Play.Saved().playerGold);
 
             ChinamobileIAPAgent.RaisePurchaseCompleted(new ChinamobileIAPReceipt { sku = "30000819349603" });
             ChinamobileIAPAgent.RaisePurchaseCompleted(new ChinamobileIAPReceipt { sku = "30000819349604" });
             Assert.True(Shown("DlgIAPSucceed"));
             Assert.False(Shown("DlgIAPFail"));
-            Assert.Equal(before.playerGold + 200, Slot1().playerGold);
-            Assert.Equal(before.playerPoint + 5000, Slot1().playerPoint);
+            Assert.Equal(before.playerGold + 200, Play.Saved().playerGold);
+            Assert.Equal(before.playerPoint + 5000, Play.Saved().playerPoint);
 
             Play.Do("send MenuCtrl PurchaseCancled");
             Assert.False(Shown("PnlIAPDialog"));
@@ -48,18 +43,18 @@ namespace Game.Tests {
         public void GoldIsConvertedToCopperOnlyOnOK() {
             Play.Menu();
             Play.Do("click BtnSelectPlayer1");
-            PlayerData before = Slot1();
+            PlayerData before = Play.Saved();
 
             Play.Do("send MenuCtrl ShowConvertGoldsToSomeCoppersWin", "send KMUITools BtnCancel");
             Assert.False(Shown("MessageBox"));
-            Assert.Equal(before.playerCopper, Slot1().playerCopper);
+            Assert.Equal(before.playerCopper, Play.Saved().playerCopper);
 
             Play.Do("send MenuCtrl ShowConvertGoldsToFewCoppersWin");
             Assert.Equal("Exchange some gold for coppers?", Play.Find<UILabel>("LabMessage").text);
             Play.Do("send KMUITools BtnOK");
             Assert.False(Shown("MessageBox"));
-            Assert.Equal(before.playerCopper + 2000, Slot1().playerCopper);
-            Assert.Equal(before.playerGold - 10, Slot1().playerGold);
+            Assert.Equal(before.playerCopper + 2000, Play.Saved().playerCopper);
+            Assert.Equal(before.playerGold - 10, Play.Saved().playerGold);
             Play.NoErrors();
         }
 
@@ -67,14 +62,14 @@ namespace Game.Tests {
         public void AdsAreRemovedForGoldOnce() {
             Play.Menu();
             Play.Do("click BtnSelectPlayer1");
-            int gold = Slot1().playerGold;
+            int gold = Play.Saved().playerGold;
 
             Play.Do("send MenuCtrl ShowRemoveADWin", "send KMUITools BtnOK");
             Assert.Equal(1, PlayerPrefs.GetInt("isRemoveAd", 0));
-            Assert.Equal(gold - 100, Slot1().playerGold);
+            Assert.Equal(gold - 100, Play.Saved().playerGold);
 
             Play.Do("send MenuCtrl ShowRemoveADWin", "send KMUITools BtnOK");
-            Assert.Equal(gold - 100, Slot1().playerGold);
+            Assert.Equal(gold - 100, Play.Saved().playerGold);
             Play.NoErrors();
         }
 
@@ -93,20 +88,20 @@ namespace Game.Tests {
             Assert.Equal("12", Play.Find<UILabel>("LabRedeemGold").text);
             Assert.Equal("600", Play.Find<UILabel>("LabRedeemEXP").text);
             Assert.Contains("Tapjoy: offer wall", Play.Do("send WallCtrl BtnToWall"));
-            PlayerData before = Slot1();
+            PlayerData before = Play.Saved();
 
             Play.Do("send WallCtrl BtnRedeemGold");
             Assert.False(Shown("PnlWall"));
             Assert.Equal(0, TapjoyPlugin.QueryTapPoints());
-            Assert.Equal(before.playerGold + 12, Slot1().playerGold);
+            Assert.Equal(before.playerGold + 12, Play.Saved().playerGold);
 
             // New points: not redeemed within 3 seconds of the last, and redeemed only once.
             TapjoyPlugin.AwardTapPoints(40);
             Play.Do("send WallCtrl BtnCloseWallPanel", "send WallCtrl BtnRedeemEXP");
-            Assert.Equal(before.playerPoint, Slot1().playerPoint);
+            Assert.Equal(before.playerPoint, Play.Saved().playerPoint);
             Play.Do("wait 3.1", "send WallCtrl BtnRedeemEXP", "wait 3.1", "send WallCtrl BtnRedeemEXP", "send WallCtrl BtnRedeemGold");
-            Assert.Equal(before.playerPoint + 200, Slot1().playerPoint);
-            Assert.Equal(before.playerGold + 12, Slot1().playerGold);
+            Assert.Equal(before.playerPoint + 200, Play.Saved().playerPoint);
+            Assert.Equal(before.playerGold + 12, Play.Saved().playerGold);
             Play.Do("send WallCtrl BtnToWallPanelInMenu");
             Assert.Equal("0", Play.Find<UILabel>("LabScore").text);
             Play.NoErrors();

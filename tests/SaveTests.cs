@@ -5,13 +5,8 @@ namespace Game.Tests {
 
     public class SaveTests {
 
-        // GM's save password and slot 2's PlayerPrefs key (private constants in GM.cs).
-        const string Password = "REPLACE_WITH_SAVE_KEY";
+        // Slot 2's PlayerPrefs key (a private constant in GM.cs).
         const string Slot2Key = "woepuxyigdpvuyh";
-
-        static PlayerData ReadSlot2() {
-            return ReadFileTool.JsonToClass<PlayerData>(KMTools.Decrypt(PlayerPrefs.GetString(Slot2Key, string.Empty), Password));
-        }
 
         [Fact]
         public void NewSaveIsWrittenToTheSlotAndReadBack() {
@@ -21,7 +16,7 @@ namespace Game.Tests {
 
             GM.LoadPlayerDate();
 
-            PlayerData saved = ReadSlot2();
+            PlayerData saved = Play.Saved(Slot2Key);
             Assert.Equal("T0101_CrossBow", saved.existingTower[0]);
             Assert.Equal(1, saved.towerLevel[0]);
             Assert.Equal(100, saved.playerCopper);
@@ -34,7 +29,7 @@ namespace Game.Tests {
             GM.LoadPlayerDate();
 
             Assert.Equal(2, GM.FindTLevelByStrKey("T0101_CrossBow"));
-            Assert.Equal(2, ReadSlot2().towerLevel[0]);
+            Assert.Equal(2, Play.Saved(Slot2Key).towerLevel[0]);
             Assert.Equal("equip_weapon_01", GM.getStrKeyWeapon);
         }
     }

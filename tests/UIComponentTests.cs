@@ -98,7 +98,7 @@ namespace Game.Tests {
         public void DragTextListScrollsTheAboutText() {
             Play.Menu();
             Play.Do("drag AboutText -200 -400");
-            Assert.StartsWith("Dungeon Crisis\n", Play.Find<UILabel>("Text").text);
+            Assert.StartsWith("About\n", Play.Find<UILabel>("Text").text);
             Play.Do("drag AboutText -200 0", "drag AboutText -200 0");
             Assert.EndsWith("\nThanks for playing!", Play.Find<UILabel>("Text").text);
             Play.NoErrors();

@@ -5,11 +5,6 @@ namespace Game.Tests {
 
     public class UpgradeTests {
 
-        // Slot 1's PlayerPrefs key and GM's save password (private constants in GM.cs).
-        static PlayerData Saved() {
-            return ReadFileTool.JsonToClass<PlayerData>(KMTools.Decrypt(PlayerPrefs.GetString("kljdhcqevbimeehtr", string.Empty), "REPLACE_WITH_SAVE_KEY"));
-        }
-
         static string Text(string name) {
             return Play.Find<UILabel>(name).text;
         }
@@ -40,8 +35,8 @@ namespace Game.Tests {
             Assert.EndsWith(" 30", Text("Level"));
             Assert.Equal(Localization.instance.Get("maxLevel"), Text("LabUpgrade"));
             Assert.Equal(string.Empty, Text("NextLevelEXP"));
-            Assert.Equal(30, Saved().charLevel);
-            Assert.Equal(-spent, Saved().playerPoint);
+            Assert.Equal(30, Play.Saved().charLevel);
+            Assert.Equal(-spent, Play.Saved().playerPoint);
             Assert.Equal(29, AchievementCtrl.curAch.charLevel);
             Assert.Equal(1, AchievementCtrl.GetAchState.isDone[14]);
             Assert.Equal(1, AchievementCtrl.GetAchState.isDone[15]);
@@ -63,7 +58,7 @@ namespace Game.Tests {
             for (int i = 0; i < 10; i++) Play.Do("click BtnUpgradeTower");
             Assert.EndsWith(" 10", Text("Level"));
             Assert.Equal(Localization.instance.Get("maxLevel"), Text("LabUpgrade"));
-            Assert.Equal(10, Saved().towerLevel[0]);
+            Assert.Equal(10, Play.Saved().towerLevel[0]);
             Play.NoErrors();
         }
 
@@ -102,7 +97,7 @@ namespace Game.Tests {
 
             Play.Do("click BtnUpgradeChar");
             Assert.Equal(GM.FindStatCharByLevel(2).HP.ToString(), Text("LabHP"));
-            Assert.Equal(2, Saved().charLevel);
+            Assert.Equal(2, Play.Saved().charLevel);
 
             Play.Do("click EquipSlot_Weapon", "click BtnGetOffEquip", "click BtnCharInfo");
             Assert.Equal(GM.getStatChar.ATK.ToString(), Text("LabATK"));
