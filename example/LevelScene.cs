@@ -151,7 +151,8 @@ public static class LevelScene {
             Tower<T_Denfence>(StrKeyForTower.T0110_Denfence, null),
             Tower<Tower0007>(StrKeyForTower.T0111_Quicken, Shot<ProjectileT0007>(effectHit)),
             Tower<Tower0008>(StrKeyForTower.T0112_Vertigo, Shot<ProjectileT0008>(effectHit)),
-            Tower<Tower0009>(StrKeyForTower.T0113_Recover, Shot<ProjectileT0009>(effectHit))
+            Tower<Tower0009>(StrKeyForTower.T0113_Recover, Shot<ProjectileT0009>(effectHit)),
+            Tower<T_PowederKag>(StrKeyForTower.T0114_ChaosKag, Shot<ProjectileT0004>(effectHit))
         };
         ((T_Bola)towers[1]).effectHit = effectHit;
         // The breath and the healing field reach around them; the other shots keep the default size.

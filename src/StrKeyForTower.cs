@@ -14,5 +14,6 @@ public enum StrKeyForTower {
     T0110_Denfence,
     T0111_Quicken,
     T0112_Vertigo,
-    T0113_Recover
+    T0113_Recover,
+    T0114_ChaosKag
 }

@@ -45,7 +45,7 @@ namespace Game.Tests {
         [Fact]
         public void MoreThanFiveTowersOpenTheChoiceWhoseFirstFiveTicksBecomeTheIcons() {
             Level((StrKeyForTower[])System.Enum.GetValues(typeof(StrKeyForTower)));
-            Assert.Equal(13, Play.Find<UITable>("TblSelect").transform.childCount);
+            Assert.Equal(14, Play.Find<UITable>("TblSelect").transform.childCount);
             Assert.Equal(0, GUICtrl.self.tblTowerIcon.transform.childCount);
             // Nothing ticked: the choice stays open.
             Play.Do("send GUISelectTowerCtrl BtnOK");
@@ -122,10 +122,10 @@ namespace Game.Tests {
 
         [Fact]
         public void BolaFireDragonKegAndQuickenWorkAroundThemselves() {
-            Level(StrKeyForTower.T0102_Bola, StrKeyForTower.T0105_FireDragon, StrKeyForTower.T0107_PowederKag, StrKeyForTower.T0111_Quicken);
+            Level(StrKeyForTower.T0102_Bola, StrKeyForTower.T0105_FireDragon, StrKeyForTower.T0114_ChaosKag, StrKeyForTower.T0111_Quicken);
             Build(StrKeyForTower.T0102_Bola, 1);
             Build(StrKeyForTower.T0105_FireDragon, 2);
-            Tower keg = Build(StrKeyForTower.T0107_PowederKag, 3);
+            Tower keg = Build(StrKeyForTower.T0114_ChaosKag, 3);
             Tower quicken = Build(StrKeyForTower.T0111_Quicken, 4);
             Enemy[] e = { Near(1), Near(2), Near(3) };
             Play.Do("wait 0.4");
@@ -136,8 +136,10 @@ namespace Game.Tests {
             Assert.Equal(60, e[1].baseStat.HP);
             Play.Do("wait 1");
             Assert.True(e[1].baseStat.HP < 60);
-            // The keg went off once (ATK 60 less DEF 1) and left the battle.
+            // The keg went off once (ATK 60 less DEF 1), its ring confusing the zombie (it takes its own
+            // side for its targets), and left the battle.
             Assert.Equal(1, e[2].baseStat.HP);
+            Assert.Equal(LayerMaskCtrl.enemyLM, e[2].targetLM);
             Assert.DoesNotContain(keg, TowerCtrl.self.towersInScene);
             Play.Do("wait 3");
             Assert.True(keg == null);
