@@ -72,7 +72,7 @@ public static class LevelScene {
         copper.gameObject.AddComponent<BoxCollider>();
         loot.copperPre = Make.Prefab(copper);
 
-        BuildTowers(ui);
+        BuildTowers();
         BuildEnemies();
         BuildPlot(ui);
     }
@@ -123,7 +123,7 @@ public static class LevelScene {
     /// <summary>
     /// TowerCtrl with its icon, base and effect prefabs, and one tower prefab per key with its shot.
     /// </summary>
-    static void BuildTowers(GameObject ui) {
+    static void BuildTowers() {
         TowerCtrl ctrl = Make.Add<TowerCtrl>(null, "TowerCtrl");
         ctrl.gameObject.AddComponent<AudioSource>();
         ctrl.audios = new AudioClip[] { Make.Sound("Tower_Disappear"), Make.Sound("Tower_Build") };

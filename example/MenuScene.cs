@@ -112,7 +112,7 @@ public static class MenuScene {
         BtnOpenURLNew urlNew = Make.Button<BtnOpenURLNew>(common, "BtnOpenURLNew", -200, -300);
         urlNew.url_IOS = "http://www.example.com/ios";
         urlNew.url_Android = "http://www.example.com/android";
-        Make.Label(common, "UrlLabel", "www.example.com", 0, -300).gameObject.AddComponent<UrlLabel>();
+        Make.Label(common, "UrlLabel", "http://www.example.com", 0, -300).gameObject.AddComponent<UrlLabel>();
         GameObject decor = Make.Obj(common, "MapDecor");
         decor.AddComponent<AutoActive>().target = map;
         Make.Label(decor, "LblChapter", "Chapters 1-6", 0, 260);

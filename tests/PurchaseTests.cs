@@ -136,7 +136,7 @@ namespace Game.Tests {
             Play.Menu();
             Play.Do("click BtnSelectPlayer1");
             Assert.Contains("Chartboost: more apps", Play.Do("send MenuCtrl BtnShowMoreApps"));
-            Assert.Equal("OpenURL http://www.example.com\nOpenURL http://www.example.com/android\nOpenURL www.example.com\n",
+            Assert.Equal("OpenURL http://www.example.com\nOpenURL http://www.example.com/android\nOpenURL http://www.example.com\n",
                 Play.Do("click BtnOpenURL", "click BtnOpenURLNew", "click UrlLabel"));
 
             BtnOpenURL link = Play.Find<BtnOpenURL>("BtnOpenURL");

@@ -25,19 +25,6 @@ namespace UnityEngine {
             s.clip = clip;
         }
 
-        public bool isPlaying {
-            get {
-                foreach (AnimationState s in states)
-                    if (s.enabled) return true;
-                return false;
-            }
-        }
-
-        public bool IsPlaying(string name) {
-            AnimationState s = this[name];
-            return s != null && s.enabled;
-        }
-
         // Stops the others on its layer; a clip already playing is not rewound.
         public bool Play(string animation) {
             AnimationState s = this[animation];
@@ -57,17 +44,6 @@ namespace UnityEngine {
         // No blending: the same as Play.
         public void CrossFade(string animation, float fadeLength) {
             Play(animation);
-        }
-
-        public void CrossFade(string animation) {
-            Play(animation);
-        }
-
-        public void Stop() {
-            foreach (AnimationState s in states) {
-                s.enabled = false;
-                s.time = 0;
-            }
         }
 
         public void Stop(string name) {

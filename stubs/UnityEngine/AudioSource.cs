@@ -3,7 +3,6 @@
 namespace UnityEngine {
     public class AudioSource : Behaviour {
         public AudioClip clip;
-        public float volume = 1f;
         public bool loop;
         bool playing;
         double endTime;
@@ -15,10 +14,6 @@ namespace UnityEngine {
         public void Play() {
             playing = clip != null;
             if (playing) endTime = Time.real + clip.length;
-        }
-
-        public void Stop() {
-            playing = false;
         }
     }
 }

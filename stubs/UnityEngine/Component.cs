@@ -35,16 +35,8 @@ namespace UnityEngine {
             get { return GetComponent<Animation>(); }
         }
 
-        public Component GetComponent(System.Type type) {
-            return hostObject.GetComponent(type);
-        }
-
         public T GetComponent<T>() where T : Component {
             return hostObject.GetComponent<T>();
-        }
-
-        public T[] GetComponents<T>() where T : Component {
-            return hostObject.GetComponents<T>();
         }
 
         public T GetComponentInChildren<T>() where T : Component {
@@ -53,10 +45,6 @@ namespace UnityEngine {
 
         public T[] GetComponentsInChildren<T>() where T : Component {
             return hostObject.GetComponentsInChildren<T>();
-        }
-
-        public T[] GetComponentsInChildren<T>(bool includeInactive) where T : Component {
-            return hostObject.GetComponentsInChildren<T>(includeInactive);
         }
 
         public void SendMessage(string methodName) {

@@ -259,7 +259,7 @@ namespace UnityEngine {
 
         internal static void CancelInvoke(MonoBehaviour target, string name) {
             foreach (Invocation inv in invokes)
-                if (inv.target == target && (name == null || inv.name == name)) inv.cancelled = true;
+                if (inv.target == target && inv.name == name) inv.cancelled = true;
             invokes.RemoveAll(inv => inv.cancelled);
         }
 

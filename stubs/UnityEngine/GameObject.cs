@@ -12,9 +12,6 @@ namespace UnityEngine {
         public int layer;
         public string tag = "Untagged";
 
-        public GameObject() : this("New Game Object") {
-        }
-
         public GameObject(string name) {
             objName = name;
             mTransform = (Transform)AddComponentRaw(typeof(Transform));

@@ -4,20 +4,11 @@ using System.Collections.Generic;
 namespace UnityEngine {
     public static class Input {
         static readonly HashSet<string> held = new HashSet<string>();
-        static readonly HashSet<string> down = new HashSet<string>();
         static readonly HashSet<string> up = new HashSet<string>();
         static readonly List<KeyValuePair<string, bool>> changes = new List<KeyValuePair<string, bool>>();
         static readonly Dictionary<string, float> axes = new Dictionary<string, float>();
 
         public static Vector3 mousePosition { get; set; }
-
-        public static bool GetButton(string buttonName) {
-            return held.Contains(buttonName);
-        }
-
-        public static bool GetButtonDown(string buttonName) {
-            return down.Contains(buttonName);
-        }
 
         public static bool GetButtonUp(string buttonName) {
             return up.Contains(buttonName);
@@ -28,7 +19,7 @@ namespace UnityEngine {
             return axes.TryGetValue(axisName, out v) ? v : 0f;
         }
 
-        // Host: press or release a button; GetButtonDown/GetButtonUp see it in the next frame.
+        // Host: press or release a button; GetButtonUp sees it in the next frame.
         public static void SetButton(string name, bool isDown) {
             changes.Add(new KeyValuePair<string, bool>(name, isDown));
         }
@@ -38,18 +29,16 @@ namespace UnityEngine {
         }
 
         internal static void NextFrame() {
-            down.Clear();
             up.Clear();
             foreach (KeyValuePair<string, bool> c in changes) {
-                if (c.Value && held.Add(c.Key)) down.Add(c.Key);
-                else if (!c.Value && held.Remove(c.Key)) up.Add(c.Key);
+                if (c.Value) held.Add(c.Key);
+                else if (held.Remove(c.Key)) up.Add(c.Key);
             }
             changes.Clear();
         }
 
         internal static void Reset() {
             held.Clear();
-            down.Clear();
             up.Clear();
             changes.Clear();
             axes.Clear();

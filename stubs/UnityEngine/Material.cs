@@ -22,18 +22,8 @@ namespace UnityEngine {
             floats = new Dictionary<string, float>(source.floats);
         }
 
-        public Color color {
-            get { return GetColor("_Color"); }
-            set { SetColor("_Color", value); }
-        }
-
         public void SetColor(string propertyName, Color color) {
             colors[propertyName] = color;
-        }
-
-        public Color GetColor(string propertyName) {
-            Color c;
-            return colors.TryGetValue(propertyName, out c) ? c : new Color(0, 0, 0, 0);
         }
 
         public void SetFloat(string propertyName, float value) {

@@ -10,10 +10,6 @@ namespace UnityEngine {
             Engine.AddInvoke(this, methodName, time, repeatRate);
         }
 
-        public void CancelInvoke() {
-            Engine.CancelInvoke(this, null);
-        }
-
         public void CancelInvoke(string methodName) {
             Engine.CancelInvoke(this, methodName);
         }

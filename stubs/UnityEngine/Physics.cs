@@ -24,7 +24,6 @@ namespace UnityEngine {
             }
             if (hit == null) return false;
             hitInfo.collider = hit;
-            hitInfo.distance = best;
             hitInfo.point = ray.GetPoint(best);
             return true;
         }

@@ -28,7 +28,6 @@ namespace UnityEngine {
                 string key = Unescape(parts[1]), value = Unescape(parts[2]);
                 switch (parts[0]) {
                     case "I": prefs[key] = int.Parse(value, System.Globalization.CultureInfo.InvariantCulture); break;
-                    case "F": prefs[key] = float.Parse(value, System.Globalization.CultureInfo.InvariantCulture); break;
                     default: prefs[key] = value; break;
                 }
             }
@@ -37,9 +36,8 @@ namespace UnityEngine {
         public static void Save() {
             StringBuilder sb = new StringBuilder();
             foreach (KeyValuePair<string, object> p in Prefs) {
-                string type = p.Value is int ? "I" : p.Value is float ? "F" : "S";
-                string value = p.Value is float ? ((float)p.Value).ToString("R", System.Globalization.CultureInfo.InvariantCulture)
-                    : System.Convert.ToString(p.Value, System.Globalization.CultureInfo.InvariantCulture);
+                string type = p.Value is int ? "I" : "S";
+                string value = System.Convert.ToString(p.Value, System.Globalization.CultureInfo.InvariantCulture);
                 sb.Append(type).Append('\t').Append(Escape(p.Key)).Append('\t').Append(Escape(value)).Append('\n');
             }
             File.WriteAllText(path, sb.ToString());
@@ -78,15 +76,6 @@ namespace UnityEngine {
             Set(key, value);
         }
 
-        public static float GetFloat(string key, float defaultValue) {
-            object v;
-            return Prefs.TryGetValue(key, out v) && v is float ? (float)v : defaultValue;
-        }
-
-        public static void SetFloat(string key, float value) {
-            Set(key, value);
-        }
-
         public static string GetString(string key, string defaultValue) {
             object v;
             return Prefs.TryGetValue(key, out v) && v is string ? (string)v : defaultValue;
@@ -94,10 +83,6 @@ namespace UnityEngine {
 
         public static void SetString(string key, string value) {
             Set(key, value);
-        }
-
-        public static bool HasKey(string key) {
-            return Prefs.ContainsKey(key);
         }
 
         public static void DeleteKey(string key) {

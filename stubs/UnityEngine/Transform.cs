@@ -37,7 +37,6 @@ namespace UnityEngine {
 
         public Vector3 eulerAngles {
             get { return rotation.eulerAngles; }
-            set { rotation = Quaternion.Euler(value); }
         }
 
         public Vector3 localEulerAngles {
@@ -47,14 +46,6 @@ namespace UnityEngine {
 
         public Vector3 forward {
             get { return rotation * Vector3.forward; }
-        }
-
-        public Vector3 right {
-            get { return rotation * Vector3.right; }
-        }
-
-        public Vector3 up {
-            get { return rotation * Vector3.up; }
         }
 
         // Scale in world space (rotation skew ignored).
@@ -121,10 +112,6 @@ namespace UnityEngine {
             Vector3 dir = worldPosition - position;
             if (dir == Vector3.zero) return;
             rotation = Quaternion.LookRotation(dir);
-        }
-
-        public void LookAt(Transform target) {
-            LookAt(target.position);
         }
 
         internal Vector3 TransformPoint(Vector3 p) {

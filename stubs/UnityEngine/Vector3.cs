@@ -60,10 +60,6 @@ namespace UnityEngine {
             return new Vector3(a.x - b.x, a.y - b.y, a.z - b.z);
         }
 
-        public static Vector3 operator -(Vector3 a) {
-            return new Vector3(-a.x, -a.y, -a.z);
-        }
-
         public static Vector3 operator *(float d, Vector3 a) {
             return new Vector3(a.x * d, a.y * d, a.z * d);
         }
@@ -84,10 +80,6 @@ namespace UnityEngine {
 
         public static bool operator !=(Vector3 lhs, Vector3 rhs) {
             return !(lhs == rhs);
-        }
-
-        public static implicit operator Vector3(Vector2 v) {
-            return new Vector3(v.x, v.y, 0f);
         }
 
         public override bool Equals(object other) {

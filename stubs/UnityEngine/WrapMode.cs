@@ -1,7 +1,6 @@
 // Stand-in for the Unity engine's WrapMode (UnityEngine), for running the game's scripts without Unity.
 namespace UnityEngine {
     public enum WrapMode {
-        Default = 0,
         Once = 1,
         Loop = 2
     }
