@@ -809,7 +809,7 @@ public static class GM
         string str = KMTools.Decrypt(encryptedStr, password);
       
         //首次进入游戏没有数据
-        if (encryptedStr == string.Empty || str == "null")
+        if (str == null || str == "null")
         {
             Debug.Log("首次进入游戏");
             encryptedStr = SaveNull();

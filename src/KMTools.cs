@@ -66,16 +66,18 @@ public static class KMTools {
     }
 
     /// <summary>
-    /// Null for any text that does not decrypt with this key, the empty string included.
+    /// Null for an empty text (nothing saved); the empty string for a text that does not decrypt
+    /// with this key.
     /// </summary>
     public static string Decrypt(string text, string key) {
+        if (string.IsNullOrEmpty(text)) return null;
         byte[] all;
         try {
             all = System.Convert.FromBase64String(text);
         } catch (System.FormatException) {
-            return null;
+            return string.Empty;
         }
-        if (all.Length <= 16) return null;
+        if (all.Length <= 16) return string.Empty;
         using (Aes aes = Aes.Create()) {
             aes.Key = SHA256.HashData(Encoding.UTF8.GetBytes(key));
             byte[] iv = new byte[16];
@@ -85,9 +87,9 @@ public static class KMTools {
             try {
                 return new UTF8Encoding(false, true).GetString(aes.DecryptCbc(cipher, iv));
             } catch (CryptographicException) {
-                return null;
+                return string.Empty;
             } catch (DecoderFallbackException) {
-                return null;
+                return string.Empty;
             }
         }
     }

@@ -32,6 +32,9 @@ public class KMUITools : MonoBehaviour {
         if (cancel != null) labCancel.text = cancel;
         this.callback = callback;
         KMTools.SetActive(messageBox, true);
+        // The box is re-fitted to the new message, as UIMessage.ChangeMessage does.
+        UIScaleToWidget scaler = messageBox.GetComponentInChildren<UIScaleToWidget>();
+        if (scaler != null) scaler.Init();
     }
 
     void BtnOK() {

@@ -18,7 +18,7 @@ public static class ReadFileTool {
         if (json == null) return default(T);
         try {
             return JsonReader.Deserialize<T>(json);
-        } catch (System.Text.Json.JsonException) {
+        } catch (JsonDeserializationException) {
             return default(T);
         }
     }

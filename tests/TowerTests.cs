@@ -121,13 +121,15 @@ namespace Game.Tests {
         }
 
         [Fact]
-        public void BolaFireDragonKegAndQuickenWorkAroundThemselves() {
-            Level(StrKeyForTower.T0102_Bola, StrKeyForTower.T0105_FireDragon, StrKeyForTower.T0114_ChaosKag, StrKeyForTower.T0111_Quicken);
+        public void BolaFireDragonBothKegsAndQuickenWorkAroundThemselves() {
+            Level(StrKeyForTower.T0102_Bola, StrKeyForTower.T0105_FireDragon, StrKeyForTower.T0114_ChaosKag, StrKeyForTower.T0111_Quicken, StrKeyForTower.T0107_PowederKag);
+            Play.Do("click T0102_Bola", "click T0105_FireDragon", "click T0114_ChaosKag", "click T0111_Quicken", "click T0107_PowederKag", "send GUISelectTowerCtrl BtnOK");
             Build(StrKeyForTower.T0102_Bola, 1);
             Build(StrKeyForTower.T0105_FireDragon, 2);
             Tower keg = Build(StrKeyForTower.T0114_ChaosKag, 3);
             Tower quicken = Build(StrKeyForTower.T0111_Quicken, 4);
-            Enemy[] e = { Near(1), Near(2), Near(3) };
+            Build(StrKeyForTower.T0107_PowederKag, 5);
+            Enemy[] e = { Near(1), Near(2), Near(3), Near(5) };
             Play.Do("wait 0.4");
             // Armour rent by half the Bola's ATK 20, and knocked back; the dragon breathes half a
             // second after it turns.
@@ -136,15 +138,20 @@ namespace Game.Tests {
             Assert.Equal(60, e[1].baseStat.HP);
             Play.Do("wait 1");
             Assert.True(e[1].baseStat.HP < 60);
-            // The keg went off once (ATK 60 less DEF 1), its ring confusing the zombie (it takes its own
-            // side for its targets), and left the battle.
+            // Each keg went off once (ATK 60 less DEF 1) and left the battle: the chaos ring confuses
+            // the zombie (it takes its own side for its targets), the powder ring sets it burning.
             Assert.Equal(1, e[2].baseStat.HP);
             Assert.Equal(LayerMaskCtrl.enemyLM, e[2].targetLM);
             Assert.DoesNotContain(keg, TowerCtrl.self.towersInScene);
             Play.Do("wait 3");
             Assert.True(keg == null);
+            Assert.Equal(1, e[3].baseStat.HP);
+            Assert.NotNull(e[3].GetComponent<AttributeFire>());
             // The ring speeds up the player's side in it, the tower itself too.
             Assert.Equal(1.5f, quicken.baseStat.speedScale);
+            // The burn (ATK 60 less a third) ticks 3.8 s after the ring, within its 5 s.
+            Play.Do("wait 1.5");
+            Assert.Equal(CharState.Death, e[3].state);
             Play.NoErrors();
         }
 

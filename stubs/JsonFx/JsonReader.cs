@@ -3,9 +3,13 @@ using System.Text.Json;
 
 namespace JsonFx.Json {
     public class JsonReader {
-        // Throws JsonException for text that is not JSON of that shape.
+        // Throws JsonDeserializationException for text that is not JSON of that shape.
         public static T Deserialize<T>(string value) {
-            return JsonSerializer.Deserialize<T>(value, JsonWriter.options);
+            try {
+                return JsonSerializer.Deserialize<T>(value, JsonWriter.options);
+            } catch (JsonException e) {
+                throw new JsonDeserializationException(e.Message, e);
+            }
         }
     }
 }

@@ -3,13 +3,11 @@ using System.Collections.Generic;
 using UnityEngine;
 
 public class HUDText : MonoBehaviour {
-    // Seconds after its stay time that an entry starts to fade, and that it is gone.
-    const float fadeStart = 1f;
+    // Seconds after its stay time that an entry has faded away.
     const float fadeEnd = 3f;
 
-    // What is shown now, newest last, with each entry's colour (alpha falls as it fades).
+    // What is shown now, newest last.
     public List<string> texts = new List<string>();
-    public List<Color> colors = new List<Color>();
     List<float> ends = new List<float>();
 
     // Numbers show signed and rounded ("-12", "+5"); anything else as its text.
@@ -20,21 +18,14 @@ public class HUDText : MonoBehaviour {
             text = (val < 0f ? "-" : "+") + Mathf.RoundToInt(Mathf.Abs(val));
         }
         texts.Add(text);
-        colors.Add(c);
         ends.Add(Time.time + stayDuration);
     }
 
     void Update() {
         for (int i = texts.Count - 1; i >= 0; i--) {
-            float t = Time.time - ends[i];
-            if (t >= fadeEnd) {
+            if (Time.time - ends[i] >= fadeEnd) {
                 texts.RemoveAt(i);
-                colors.RemoveAt(i);
                 ends.RemoveAt(i);
-            } else if (t > fadeStart) {
-                Color c = colors[i];
-                c.a = (fadeEnd - t) / (fadeEnd - fadeStart);
-                colors[i] = c;
             }
         }
     }

@@ -3,7 +3,6 @@ using System.Collections.Generic;
 using UnityEngine;
 
 public class UITable : MonoBehaviour {
-    public bool sorted;
     public bool repositionNow;
 
     void LateUpdate() {
@@ -19,7 +18,6 @@ public class UITable : MonoBehaviour {
         foreach (Transform child in transform) {
             if (child.gameObject.activeSelf) children.Add(child);
         }
-        if (sorted) children.Sort((a, b) => string.CompareOrdinal(a.name, b.name));
         float y = 0f;
         foreach (Transform child in children) {
             child.localPosition = new Vector3(0f, y, child.localPosition.z);

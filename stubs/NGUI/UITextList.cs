@@ -9,7 +9,9 @@ public class UITextList : MonoBehaviour {
 
     public Style style = Style.Text;
     public UILabel textLabel;
-    public int maxLines = 5;
+
+    // Lines shown at once.
+    const int maxLines = 5;
 
     protected float mScroll;
     string[] mLines;

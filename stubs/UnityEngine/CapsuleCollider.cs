@@ -22,33 +22,6 @@ namespace UnityEngine {
             return System.Math.Max((p - onAxis).magnitude - r, 0f);
         }
 
-        internal override bool Hit(Ray ray, out float t) {
-            Vector3 c;
-            float r, half;
-            Shape(out c, out r, out half);
-            if (Distance(ray.origin) <= 0) {
-                t = 0;
-                return false;
-            }
-            t = float.PositiveInfinity;
-            float s;
-            if (RaySphere(ray, c + new Vector3(0, half, 0), r, out s)) t = s;
-            if (RaySphere(ray, c - new Vector3(0, half, 0), r, out s) && s < t) t = s;
-            // The side of the cylinder between the two caps.
-            Vector3 o = ray.origin - c, d = ray.direction;
-            float a = d.x * d.x + d.z * d.z;
-            if (a > 1e-8f) {
-                float b = o.x * d.x + o.z * d.z, k = o.x * o.x + o.z * o.z - r * r;
-                float disc = b * b - a * k;
-                if (disc >= 0) {
-                    s = (-b - (float)System.Math.Sqrt(disc)) / a;
-                    float y = o.y + s * d.y;
-                    if (s >= 0 && y >= -half && y <= half && s < t) t = s;
-                }
-            }
-            return t < float.PositiveInfinity;
-        }
-
         internal override void Bounds(out Vector3 min, out Vector3 max) {
             Vector3 c;
             float r, half;

@@ -7,8 +7,12 @@ namespace UnityEngine {
         // Distance from p to the shape (0 inside it).
         internal abstract float Distance(Vector3 p);
 
-        // Where the ray enters the shape (a ray starting inside does not hit).
-        internal abstract bool Hit(Ray ray, out float t);
+        // Where the ray enters the shape: the game's rays are cast at boxes only, so other shapes
+        // take none.
+        internal virtual bool Hit(Ray ray, out float t) {
+            t = 0;
+            return false;
+        }
 
         // The world-space axis-aligned box around the shape.
         internal abstract void Bounds(out Vector3 min, out Vector3 max);
@@ -17,17 +21,6 @@ namespace UnityEngine {
             Vector3 min, max;
             Bounds(out min, out max);
             return new Vector3(Mathf.Clamp(position.x, min.x, max.x), Mathf.Clamp(position.y, min.y, max.y), Mathf.Clamp(position.z, min.z, max.z));
-        }
-
-        internal static bool RaySphere(Ray ray, Vector3 center, float radius, out float t) {
-            t = 0;
-            Vector3 m = ray.origin - center;
-            float b = Vector3.Dot(m, ray.direction);
-            float c = Vector3.Dot(m, m) - radius * radius;
-            float disc = b * b - c;
-            if (c <= 0 || b > 0 || disc < 0) return false;
-            t = -b - (float)System.Math.Sqrt(disc);
-            return true;
         }
 
         internal static float MaxAbs(float a, float b) {

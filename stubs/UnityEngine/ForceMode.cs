@@ -1,7 +1,6 @@
 // Stand-in for the Unity engine's ForceMode (UnityEngine), for running the game's scripts without Unity.
 namespace UnityEngine {
     public enum ForceMode {
-        Force = 0,
         VelocityChange = 2
     }
 }

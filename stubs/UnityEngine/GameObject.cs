@@ -89,20 +89,16 @@ namespace UnityEngine {
         }
 
         public T[] GetComponentsInChildren<T>() where T : Component {
-            return GetComponentsInChildren<T>(false);
-        }
-
-        public T[] GetComponentsInChildren<T>(bool includeInactive) where T : Component {
             List<T> found = new List<T>();
-            if (includeInactive || activeInHierarchy) Collect(this, includeInactive, found);
+            if (activeInHierarchy) Collect(this, found);
             return found.ToArray();
         }
 
-        static void Collect<T>(GameObject go, bool includeInactive, List<T> found) where T : Component {
+        static void Collect<T>(GameObject go, List<T> found) where T : Component {
             foreach (Component c in go.components)
                 if (c is T) found.Add((T)c);
             foreach (Transform child in go.mTransform.children)
-                if (includeInactive || child.hostObject.active) Collect(child.hostObject, includeInactive, found);
+                if (child.hostObject.active) Collect(child.hostObject, found);
         }
 
         public void SendMessage(string methodName) {

@@ -9,13 +9,12 @@ namespace UnityEngine {
         public bool freezeRotation;
 
         // Pushes the body away from explosionPosition, weaker with distance, nothing beyond the radius.
-        public void AddExplosionForce(float explosionForce, Vector3 explosionPosition, float explosionRadius, float upwardsModifier = 0f, ForceMode mode = ForceMode.Force) {
-            Vector3 dir = transform.position - (explosionPosition - new Vector3(0, upwardsModifier, 0));
+        // The force is a change of velocity (ForceMode.VelocityChange).
+        public void AddExplosionForce(float explosionForce, Vector3 explosionPosition, float explosionRadius, float upwardsModifier, ForceMode mode) {
+            Vector3 dir = transform.position - explosionPosition;
             float dist = dir.magnitude;
             if (explosionRadius > 0 && dist > explosionRadius) return;
             float f = explosionRadius > 0 ? explosionForce * (1 - dist / explosionRadius) : explosionForce;
-            // A unit mass: a force acts for one physics step.
-            if (mode == ForceMode.Force) f *= Engine.fixedStep;
             velocity += dir.normalized * f;
         }
 

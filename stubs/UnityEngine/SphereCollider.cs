@@ -19,10 +19,6 @@ namespace UnityEngine {
             return System.Math.Max((p - WorldCenter).magnitude - WorldRadius, 0f);
         }
 
-        internal override bool Hit(Ray ray, out float t) {
-            return RaySphere(ray, WorldCenter, WorldRadius, out t);
-        }
-
         internal override void Bounds(out Vector3 min, out Vector3 max) {
             Vector3 r = Vector3.one * WorldRadius;
             min = WorldCenter - r;
