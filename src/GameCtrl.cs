@@ -104,7 +104,7 @@ public class GameCtrl : MonoBehaviour {
 
     /// <summary>
     /// The score is the hero's HP left in percent (at least 1); the best score of the level and
-    /// difficulty is kept, and the EXP earned goes into the save.
+    /// difficulty is kept, and the EXP earned and the level's tower go into the save.
     /// </summary>
     void Win() {
         isOver = true;
@@ -113,6 +113,9 @@ public class GameCtrl : MonoBehaviour {
             GM.SaveLevelScore(score);
         }
         GM.AddEXP(GUICtrl.self.EXP);
+        if (!string.IsNullOrEmpty(level.unlockTower)) {
+            GM.UnlockTower((StrKeyForTower)System.Enum.Parse(typeof(StrKeyForTower), level.unlockTower));
+        }
         GM.SavePlayerData();
         GM.LogGameEvent(GM.CZGameEvent.LevelWinAt);
         KMTools.SetActive(winPanel, true);

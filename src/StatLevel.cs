@@ -1,7 +1,8 @@
 /// <summary>
 /// One stage: its name, order, the enemies it sends (keys of data/enemy, in spawn order) and its
 /// boss (a key of data/boss). ATK, DEF, HP, EXP and copper replace the spawned enemies' own values;
-/// force is added to theirs.
+/// force is added to theirs. Winning it unlocks the tower unlockTower names (a StrKeyForTower; empty
+/// for none).
 /// </summary>
 [System.Serializable]
 public class StatLevel {
@@ -15,6 +16,7 @@ public class StatLevel {
     public int HP;
     public int EXP;
     public int copper;
+    public string unlockTower;
 
     public StatLevel Copy() {
         return (StatLevel)MemberwiseClone();

@@ -144,7 +144,7 @@ namespace Game.Tests {
         }
 
         [Fact]
-        public void AWonLevelIsScoredAndOpensTheNextOnTheMap() {
+        public void AWonLevelIsScoredOpensTheNextOnTheMapAndUnlocksItsTower() {
             Play.Level("InitLevel_1_1", Difficulty.Easy);
             int exp = Play.Saved().playerPoint;
             Until(() => GameCtrl.self.winPanel.activeSelf, 100);
@@ -154,6 +154,12 @@ namespace Game.Tests {
             Play.Do("click BtnToMenu", "wait 1.5");
             Assert.Equal("Menu", Application.loadedLevelName);
             Assert.True(Engine.Find("InitLevel_1_2").GetComponent<Collider>().enabled);
+            // Winning 1-1 unlocks the Bola: its lock is gone, it shows its stats, and it joins the battle.
+            Play.Do("click BtnToUpgrade", "click UITower_T0102_Bola");
+            Assert.False(Engine.Find("UITower_T0102_Bola").transform.Find("lock").GetComponent<UISprite>().enabled);
+            Assert.Equal(GM.FindTowerStat("T0102_Bola").Name, Play.Find<UILabel>("CharName").text);
+            Play.Do("click BtnToMap", "click InitLevel_1_2", "click BtnEasy", "click BtnStart", "wait 1.5");
+            Assert.Equal(2, GUICtrl.self.tblTowerIcon.transform.childCount);
             Play.NoErrors();
         }
 
