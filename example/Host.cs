@@ -1,3 +1,4 @@
+using System.Collections.Generic;
 using System.Globalization;
 using System.IO;
 using System.Text;
@@ -7,9 +8,9 @@ using UnityEngine;
 /// The host's part: plays the pointer and the app's life on the engine stand-in, one command a line.
 /// </summary>
 public static class Host {
-    public static void Start() {
+    public static void Start(string scene = "Menu") {
         Scenes.Register();
-        Engine.LoadScene("Menu");
+        Engine.LoadScene(scene);
         for (int i = 0; i < 5; i++) Engine.Step();
     }
 
@@ -32,10 +33,22 @@ public static class Host {
         if (a.Length == 0) return;
         GameObject go;
         float f, x, z;
+        int n = 1;
         switch (a[0] + " " + a.Length) {
+            case "click 3":
+                if (!int.TryParse(a[2], out n)) break;
+                goto case "click 2";
             case "click 2":
-                if ((go = Pointable(a[1])) == null) return;
+                if ((go = Pointable(a[1], n)) == null) return;
                 go.SendMessage("OnClick");
+                Engine.Step();
+                return;
+            case "tap 3":
+                if (!Number(a[1], out x) || !Number(a[2], out z)) break;
+                Input.mousePosition = new Vector3(x, z, 0);
+                Input.SetButton("Fire1", true);
+                Engine.Step();
+                Input.SetButton("Fire1", false);
                 Engine.Step();
                 return;
             case "send 3":
@@ -72,20 +85,36 @@ public static class Host {
     }
 
     /// <summary>
-    /// The active object with that name, or a clone of a prefab with that name.
+    /// The n-th active object with that name in show's order, or else the n-th clone of a prefab
+    /// with that name.
     /// </summary>
-    static GameObject Find(string name) {
-        GameObject go = Engine.Find(name);
-        if (go == null) go = Engine.Find(name + "(Clone)");
-        if (go == null) System.Console.WriteLine("no active object named " + name);
-        return go;
+    static GameObject Find(string name, int n = 1) {
+        List<GameObject> found = Named(name);
+        if (found.Count == 0) found = Named(name + "(Clone)");
+        if (n >= 1 && n <= found.Count) return found[n - 1];
+        System.Console.WriteLine("no active object named " + name + (n == 1 ? "" : " number " + n));
+        return null;
+    }
+
+    static List<GameObject> Named(string name) {
+        List<GameObject> found = new List<GameObject>();
+        foreach (GameObject root in Engine.SceneObjects) {
+            if (root.transform.parent == null) Collect(root.transform, name, found);
+        }
+        return found;
+    }
+
+    static void Collect(Transform t, string name, List<GameObject> found) {
+        if (!t.gameObject.activeSelf) return;
+        if (t.name == name) found.Add(t.gameObject);
+        foreach (Transform child in t) Collect(child, name, found);
     }
 
     /// <summary>
     /// An object the pointer can hit: NGUI's camera only finds enabled colliders.
     /// </summary>
-    static GameObject Pointable(string name) {
-        GameObject go = Find(name);
+    static GameObject Pointable(string name, int n = 1) {
+        GameObject go = Find(name, n);
         if (go == null) return null;
         Collider c = go.GetComponent<Collider>();
         if (c != null && c.enabled) return go;
@@ -96,6 +125,8 @@ public static class Host {
     /// <summary>
     /// Press on the widget, move the pointer in a few frames to the screen point over world (x, 0, z),
     /// release there: what NGUI and the Fire1 button give TowerIcon and TowerCtrl when a tower is built.
+    /// Each move is also the mouse axes' value for its frame (Unity's default sensitivity, 0.1 a
+    /// screen unit), as OrbitCam reads them.
     /// </summary>
     static void Drag(GameObject go, float x, float z) {
         Vector3 from = go.transform.position;
@@ -108,16 +139,25 @@ public static class Host {
             Vector3 last = Input.mousePosition;
             Vector3 p = new Vector3(from.x + (x - from.x) * i / moves, from.y + (z - from.y) * i / moves, 0);
             Input.mousePosition = p;
+            Input.SetAxis("Mouse X", (p.x - last.x) * 0.1f);
+            Input.SetAxis("Mouse Y", (p.y - last.y) * 0.1f);
             go.SendMessage("OnDrag", new Vector2(p.x - last.x, p.y - last.y), SendMessageOptions.DontRequireReceiver);
             Engine.Step();
         }
+        Input.SetAxis("Mouse X", 0);
+        Input.SetAxis("Mouse Y", 0);
         Input.SetButton("Fire1", false);
         go.SendMessage("OnPress", false, SendMessageOptions.DontRequireReceiver);
         Engine.Step();
     }
 
+    static string Point(Vector3 v) {
+        return string.Format(CultureInfo.InvariantCulture, "({0:0.#}, {1:0.#}, {2:0.#})", v.x, v.y, v.z);
+    }
+
     /// <summary>
-    /// One line an active object, indented by depth, with what its widget shows.
+    /// One line an active object, indented by depth, with what its widget shows, or where its camera
+    /// stands and looks.
     /// </summary>
     static void Show(Transform t, int depth) {
         GameObject go = t.gameObject;
@@ -131,6 +171,7 @@ public static class Host {
         if (filled != null) line.Append(" fill ").Append(filled.fillAmount.ToString("0.##", CultureInfo.InvariantCulture));
         UISlider slider = go.GetComponent<UISlider>();
         if (slider != null) line.Append(" slider ").Append(slider.sliderValue.ToString("0.##", CultureInfo.InvariantCulture));
+        if (go.GetComponent<Camera>() != null) line.Append(" camera at ").Append(Point(t.position)).Append(" turned ").Append(Point(t.eulerAngles));
         System.Console.WriteLine(line);
         foreach (Transform child in t) Show(child, depth + 1);
     }

@@ -2,31 +2,31 @@ using System.Collections.Generic;
 using UnityEngine;
 
 /// <summary>
-/// The battle scene every level button names. It holds the 30 level objects _Level_1_1 ... _Level_6_5
-/// (the one GM.currentLevelName names is the active one, as GameCtrl finds it by name), the battle's
+/// The battle scenes, one a level, each named after its level (InitLevel_1_1 is played in GameScene_1_1).
+/// Each holds its level object (_Level_1_1 ..., which GameCtrl finds by its class), the battle's
 /// controllers, the battle screen and the prefabs of hero, towers, enemies and bosses.
 /// The field lies at world x, z in 0..100 (seen from above, the same screen x, y); the battle screen's
 /// widgets are right of it, at screen x 150 and more.
 /// </summary>
 public static class LevelScene {
-    public const string Name = "GameScene01";
-
     const int playerLayer = 8, enemyLayer = 9, lootLayer = 10, baseLayer = 11, groundLayer = 12;
 
-    public static void Build() {
+    public static string SceneOf(string levelName) {
+        return levelName.Replace("InitLevel", "GameScene");
+    }
+
+    public static void Build(string levelName) {
         Camera cam = Make.Obj(null, "Camera", 50, 30, 50).AddComponent<Camera>();
         cam.gameObject.tag = "MainCamera";
         iTweenPath path = cam.gameObject.AddComponent<iTweenPath>();
         path.pathName = "path";
         path.nodes = new List<Vector3> { new Vector3(50, 30, 50), new Vector3(55, 30, 50) };
         cam.gameObject.AddComponent<CameraMove>();
-        OrbitCam orbit = Make.Add<OrbitCam>(null, "OrbitCam");
+        // A second camera, turned around the field's centre by mouse drags.
+        OrbitCam orbit = Make.Add<Camera>(null, "OrbitCam").gameObject.AddComponent<OrbitCam>();
         orbit.target = Make.Obj(null, "FieldCenter", 50, 0, 50).transform;
 
-        GameObject levels = Make.Obj(null, "Levels");
-        for (int c = 1; c <= 6; c++) {
-            for (int l = 1; l <= 5; l++) Level(levels, "_Level_" + c + "_" + l);
-        }
+        Level(levelName.Replace("Init", "_"));
 
         BGMusic music = Make.Add<BGMusic>(null, "BGMusic");
         music.gameObject.AddComponent<AudioSource>();
@@ -38,8 +38,8 @@ public static class LevelScene {
         ui.AddComponent<UIPanel>();
         GameCtrl game = Make.Add<GameCtrl>(null, "GameCtrl");
         game.heroPre = Hero();
-        game.winPanel = Result(ui, "PnlWin", "You win!");
-        game.losePanel = Result(ui, "PnlLose", "You lose...");
+        game.winPanel = Result(ui, "PnlWin", "You win!", SceneOf(levelName));
+        game.losePanel = Result(ui, "PnlLose", "You lose...", SceneOf(levelName));
 
         GUICtrl gui = Make.Add<GUICtrl>(ui, "GUICtrl");
         gui.labKills = Make.Label(gui.gameObject, "LabKills", "", 150, 200);
@@ -78,16 +78,16 @@ public static class LevelScene {
     }
 
     /// <summary>
-    /// A level: hero start, enemy spawn points, six tower bases and the ground. All levels share
-    /// the layout; only the level being played is active.
+    /// A level: hero start, enemy spawn points, six tower bases and the ground; all levels share the
+    /// layout. Bases 5 and 6 stand 4 apart, within reach of the speed-up ring and the healing field.
     /// </summary>
-    static void Level(GameObject levels, string name) {
-        GameObject go = Make.Obj(levels, name);
+    static void Level(string name) {
+        GameObject go = Make.Obj(null, name);
         _Level_Base level = (_Level_Base)go.AddComponent(typeof(_Level_Base).Assembly.GetType(name));
         level.charStartPos = Make.Obj(go, "CharStartPos", 20, 0, 50).transform;
         for (int i = 0; i < 3; i++) level.enemyCreatePos.Add(Make.Obj(go, "SpawnPoint" + (i + 1), 90, 0, 40 + i * 10).transform);
         for (int i = 0; i < 6; i++) {
-            GameObject tb = Make.Obj(go, "TowerBase" + (i + 1), 40 + i / 2 * 15, 0, 44 + i % 2 * 12);
+            GameObject tb = Make.Obj(go, "TowerBase" + (i + 1), 40 + i / 2 * 15, 0, i == 5 ? 48 : 44 + i % 2 * 12);
             tb.layer = baseLayer;
             BoxCollider box = tb.AddComponent<BoxCollider>();
             box.size = new Vector3(3, 0.5f, 3);
@@ -99,14 +99,13 @@ public static class LevelScene {
         BoxCollider ground = level.ground.gameObject.AddComponent<BoxCollider>();
         ground.size = new Vector3(100, 1, 100);
         ground.center = new Vector3(50, -0.5f, 50);
-        go.SetActive(name == GM.currentLevelName.Replace("Init", "_"));
     }
 
-    static GameObject Result(GameObject ui, string name, string text) {
+    static GameObject Result(GameObject ui, string name, string text, string scene) {
         GameObject go = Make.Hidden(ui, name, 300, 50);
         Make.Label(go, "Lbl", text);
         Make.Button<UIBtnLoadScene>(go, "BtnToMenu", 0, -50).sceneName = "Menu";
-        Make.Button<UIBtnLoadScene>(go, "BtnRetry", 100, -50).sceneName = Name;
+        Make.Button<UIBtnLoadScene>(go, "BtnRetry", 100, -50).sceneName = scene;
         return go;
     }
 

@@ -34,7 +34,7 @@ public static class MenuScene {
         menu.startToPanel = map;
         menu.commonPanel = common;
 
-        // Level map: six chapters of five levels, all played in the one level scene.
+        // Level map: six chapters of five levels, each played in its own scene.
         menu.AllBigLevels = new BigLevel[6];
         for (int c = 0; c < 6; c++) {
             BigLevel big = Make.Add<BigLevel>(map, "BigLevel" + (c + 1), c * 150, 200);
@@ -42,7 +42,7 @@ public static class MenuScene {
             for (int l = 0; l < 5; l++) {
                 BtnLevelSelect b = Make.Button<BtnLevelSelect>(big.gameObject, "InitLevel_" + (c + 1) + "_" + (l + 1), 0, -l * 50);
                 b.levelName = b.gameObject.name;
-                b.sceneName = LevelScene.Name;
+                b.sceneName = LevelScene.SceneOf(b.levelName);
                 b.sprite = Make.Bg(b);
                 b.starsSpr = Make.Sprite(b.gameObject, "Stars", "map_star_1", 30, 0);
                 // Locked until BigLevel.Init opens it.
@@ -389,6 +389,9 @@ public static class MenuScene {
         row.tblAwards.gameObject.AddComponent<UITablePosCtrl>();
         row.btnGetAward = Make.Button<LabelInGroup>(row.gameObject, "BtnGet", 200, 0);
         row.btnGetAward.labTarget = Make.Label(row.btnGetAward.gameObject, "Label");
+        UIButtonMessage claim = row.btnGetAward.gameObject.AddComponent<UIButtonMessage>();
+        claim.target = row.gameObject;
+        claim.functionName = "BtnGet";
         ach.achPre = Make.Prefab(row);
         Make.Button<BtnShowAchievementByGameCenter>(panel, "BtnShowAchievementByGameCenter", -100, 250);
         Make.Button<BtnRefreshGameCenterAch>(panel, "BtnRefreshGameCenterAch", 100, 250);

@@ -72,18 +72,18 @@ namespace Game.Tests {
         }
 
         [Fact]
-        public void ClaimingAddsTheAwardToTheSaveAndRecordsItAsGot() {
+        public void ClaimingByClickAddsTheAwardOnceAndRecordsItAsGot() {
             Play.Menu();
             Play.Do("click BtnSelectPlayer1");
             UpgradeEquip();
             Restart();
-            int copper = Play.Saved().playerCopper;
+            PlayerData before = Play.Saved();
 
-            // What `send Achievement BtnGet` does, on the row earned.
-            Play.Do("click BtnToAchievement");
-            Row(18).gameObject.SendMessage("BtnGet");
-            Assert.Equal("Got", Button(18));
-            Assert.Equal(copper + 100, Play.Saved().playerCopper);
+            // Row 18 (the 19th button) is done, row 0 is not: its click changes nothing.
+            Play.Do("click BtnToAchievement", "click BtnGet 1", "click BtnGet 19", "click BtnGet 19");
+            Assert.Equal(new[] { "Undone", "Got" }, new[] { Button(0), Button(18) });
+            PlayerData after = Play.Saved();
+            Assert.Equal(new[] { before.playerCopper + 100, before.playerGold, before.playerPoint }, new[] { after.playerCopper, after.playerGold, after.playerPoint });
 
             Restart();
             Assert.Equal("Got", Button(18));

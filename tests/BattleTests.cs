@@ -12,7 +12,7 @@ namespace Game.Tests {
             Play.Do("click BtnSelectPlayer1");
             GM.currentLevelName = level;
             GM.difficulty = d;
-            GM.GoToScene(LevelScene.Name);
+            GM.GoToScene(LevelScene.SceneOf(level));
             Engine.Run(1.5f);
         }
 
@@ -41,12 +41,22 @@ namespace Game.Tests {
             Assert.True(music.isPlaying);
 
             Vector3 cam = Camera.main.transform.position;
-            Input.SetAxis("Mouse X", 1);
             Play.Do("wait 12");
             Assert.True(Camera.main.transform.position.x > cam.x);
+            Play.NoErrors();
+        }
+
+        [Fact]
+        public void ADragTurnsTheOrbitCameraAroundTheField() {
+            Play.Level("InitLevel_1_1", Difficulty.Easy);
             Transform orbit = Engine.Find("OrbitCam").transform;
-            Assert.NotEqual(0f, orbit.eulerAngles.y);
+            Assert.Equal(0f, orbit.eulerAngles.y);
+            // 30 screen units to the right: Mouse X 3 in all, 250 x 0.02 degrees each.
+            Play.Do("drag Ground 30 0");
+            Assert.Equal(15f, orbit.eulerAngles.y, 2);
             Assert.Equal(10f, Vector3.Distance(orbit.position, Engine.Find("FieldCenter").transform.position), 3);
+            Play.Do("wait 1");
+            Assert.Equal(15f, orbit.eulerAngles.y, 2);
             Play.NoErrors();
         }
 

@@ -152,7 +152,7 @@ namespace Game.Tests {
             Play.Do("click BtnNormal", "click BtnStart");
             Assert.Equal("Loading", Application.loadedLevelName);
             Play.Do("wait 1.5");
-            Assert.Equal(LevelScene.Name, Application.loadedLevelName);
+            Assert.Equal(LevelScene.SceneOf("InitLevel_1_1"), Application.loadedLevelName);
             Assert.Equal("InitLevel_1_1", GM.currentLevelName);
             Assert.Equal(Difficulty.Normal, GM.difficulty);
             Play.NoErrors();

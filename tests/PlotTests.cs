@@ -22,9 +22,9 @@ namespace Game.Tests {
             Assert.Null(Engine.Find("PnlPlot"));
             Assert.True(GM.isReadPlot);
 
-            GM.GoToScene(LevelScene.Name);
+            GM.GoToScene(LevelScene.SceneOf("InitLevel_1_1"));
             Play.Do("wait 1.5");
-            Assert.Equal(LevelScene.Name, Application.loadedLevelName);
+            Assert.Equal(LevelScene.SceneOf("InitLevel_1_1"), Application.loadedLevelName);
             Assert.Null(Engine.Find("PnlPlot"));
             Play.NoErrors();
         }

@@ -118,15 +118,9 @@ namespace Game.Tests {
             Assert.True(Shown("YouMiButtons(Clone)"));
             Assert.Equal(string.Empty, Play.Do("send WallCtrl BtnToWall"));
 
-            YoumiDemo demo = new GameObject("YoumiDemo").AddComponent<YoumiDemo>();
-            Input.mousePosition = new Vector3(80, 460, 0);
-            Input.SetButton("Fire1", true);
-            Engine.Step();
-            Assert.Null(demo.onLineLabelText);
-            Input.SetButton("Fire1", false);
-            Engine.Step();
-            Assert.Equal("online parameter:NULL", demo.onLineLabelText);
-            Assert.Equal("0 Points Remained", demo.LabelText);
+            // The wall's test screen: its online-parameter button fills its label.
+            Engine.LoadScene("YoumiDemo");
+            Assert.Equal("0 Points Remained\nonline parameter:NULL\n", Play.Do("wait 0.1", "tap 80 460"));
             ForgetWallType();
             Play.NoErrors();
         }

@@ -15,11 +15,11 @@ namespace Game.Tests {
 
             Play.Do("click BtnSelectPlayer1");
             GM.currentLevelName = "InitLevel_1_1";
-            GM.GoToScene(LevelScene.Name);
+            GM.GoToScene(LevelScene.SceneOf("InitLevel_1_1"));
             Engine.Step();
             Assert.Equal("Loading", Application.loadedLevelName);
             Engine.Run(1.5f);
-            Assert.Equal(LevelScene.Name, Application.loadedLevelName);
+            Assert.Equal(LevelScene.SceneOf("InitLevel_1_1"), Application.loadedLevelName);
             Play.NoErrors();
         }
     }

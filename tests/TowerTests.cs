@@ -18,7 +18,7 @@ namespace Game.Tests {
             Random.seed = 1;
         }
 
-        // The level's tower bases 1-6: x 40, 55, 70 by pairs, z 44 then 56.
+        // The level's tower bases 1-6: x 40, 55, 70 by pairs, z 44 then 56 (base 6 at z 48, 4 from base 5).
         static TowerBase Base(int n) {
             return Play.Find<TowerBase>("TowerBase" + n);
         }
@@ -125,11 +125,11 @@ namespace Game.Tests {
             Level(StrKeyForTower.T0102_Bola, StrKeyForTower.T0105_FireDragon, StrKeyForTower.T0114_ChaosKag, StrKeyForTower.T0111_Quicken, StrKeyForTower.T0107_PowederKag);
             Play.Do("click T0102_Bola", "click T0105_FireDragon", "click T0114_ChaosKag", "click T0111_Quicken", "click T0107_PowederKag", "send GUISelectTowerCtrl BtnOK");
             Build(StrKeyForTower.T0102_Bola, 1);
-            Build(StrKeyForTower.T0105_FireDragon, 2);
+            Tower dragon = Build(StrKeyForTower.T0105_FireDragon, 5);
             Tower keg = Build(StrKeyForTower.T0114_ChaosKag, 3);
-            Tower quicken = Build(StrKeyForTower.T0111_Quicken, 4);
-            Build(StrKeyForTower.T0107_PowederKag, 5);
-            Enemy[] e = { Near(1), Near(2), Near(3), Near(5) };
+            Build(StrKeyForTower.T0107_PowederKag, 4);
+            Build(StrKeyForTower.T0111_Quicken, 6);
+            Enemy[] e = { Near(1), Near(5), Near(3), Near(4) };
             Play.Do("wait 0.4");
             // Armour rent by half the Bola's ATK 20, and knocked back; the dragon breathes half a
             // second after it turns.
@@ -147,8 +147,8 @@ namespace Game.Tests {
             Assert.True(keg == null);
             Assert.Equal(1, e[3].baseStat.HP);
             Assert.NotNull(e[3].GetComponent<AttributeFire>());
-            // The ring speeds up the player's side in it, the tower itself too.
-            Assert.Equal(1.5f, quicken.baseStat.speedScale);
+            // The ring speeds up the player's side in it: the dragon on the next base.
+            Assert.Equal(1.5f, dragon.baseStat.speedScale);
             // The burn (ATK 60 less a third) ticks 3.8 s after the ring, within its 5 s.
             Play.Do("wait 1.5");
             Assert.Equal(CharState.Death, e[3].state);

@@ -23,5 +23,6 @@ public class GameCenterManager {
 
     public void ReportAchievement(string id, float percent) {
         achievements[id] = percent;
+        Debug.Log("GameCenter: " + id + " " + percent.ToString(System.Globalization.CultureInfo.InvariantCulture) + "%");
     }
 }

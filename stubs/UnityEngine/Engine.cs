@@ -144,6 +144,7 @@ namespace UnityEngine {
             loadedLevelName = "";
             Time.Reset();
             Input.Reset();
+            GUI.Reset();
         }
 
         // Runs a message on every live behaviour ("Start" only on those not started yet).
