@@ -66,7 +66,10 @@ public static class Host {
                 Engine.Run(f);
                 return;
             case "pause 1":
-                Engine.SendToAll("OnApplicationPause");
+                Engine.SendToAll("OnApplicationPause", true);
+                return;
+            case "resume 1":
+                Engine.SendToAll("OnApplicationPause", false);
                 return;
             case "show 1":
                 foreach (GameObject root in Engine.SceneObjects) {

@@ -2,16 +2,12 @@ using UnityEngine;
 
 public class AppPauseEvent : MonoBehaviour 
 {
-	int enter = 1;
-	
 	/// <summary>
-	/// Unity calls this on pause and on resume; the counter makes calls alternate between saving
-	/// and loading.
+	/// Unity calls this on pause and on resume; a pause saves and a resume loads.
 	/// </summary>
-	void OnApplicationPause()
+	void OnApplicationPause(bool pause)
 	{
-		  enter++;
-            if (enter == 1)
+            if (!pause)
             {
                 GM.LoadPlayerDate();
                 if (GameCtrl.self != null)
@@ -19,9 +15,8 @@ public class AppPauseEvent : MonoBehaviour
                     GM.LoadBattleData();
                 }
             }
-            else if (enter > 1)
+            else
             {
-                enter = 0;
                 GM.SavePlayerData();
                 if (GameCtrl.self != null)
                 {

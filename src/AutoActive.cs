@@ -8,6 +8,12 @@ public class AutoActive : MonoBehaviour
 
     private bool isTargetActive;
 
+    // The opposite of the target's state, so the first LateUpdate puts the children in step.
+    void Start()
+    {
+        isTargetActive = !target.activeSelf;
+    }
+
     void LateUpdate()
     {
         // The cached flag keeps SetActive from being called every frame.

@@ -12,9 +12,8 @@ public class BtnOpenURLNew : MonoBehaviour {
 	{	
 		string url = string.Empty;
 		
-		// Only url_Android is read, on every platform. The length and scheme rules match
-		// BtnOpenURL.
-		url = url_Android;
+		// The length and scheme rules match BtnOpenURL.
+		url = GlobalManager.isiOS ? url_IOS : url_Android;
 		
 		if(url.Length > 6)
 		{

@@ -63,8 +63,7 @@ public class EnemyCateran : Enemy {
 			baseStat.HP--;
 			atkFinal = 1;
 		}
-		// Death only when HP drops below zero, so exactly 0 HP survives.
-		if (baseStat.HP < 0)
+		if (baseStat.HP <= 0)
 		{
 			state = CharState.Death;
 			Death(1.6f);

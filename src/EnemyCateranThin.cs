@@ -64,7 +64,7 @@ public class EnemyCateranThin : Enemy {
 			baseStat.HP--;
 			atkFinal = 1;
 		}
-		if (baseStat.HP < 0)
+		if (baseStat.HP <= 0)
 		{
 			state = CharState.Death;
 			Death(1.6f);

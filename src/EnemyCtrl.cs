@@ -102,9 +102,9 @@ public class EnemyCtrl : MonoBehaviour {
 			}
 
 			enemys.Add(e);
+			return e;
 		}
-		// Returns the prefab, not the spawned instance.
-		return overdue;
+		return null;
 	}
 
 	public void StatStrengthen(StatEnemy s)

@@ -104,6 +104,7 @@ public class ToyRobot : LifeBody {
             //离随机点较近时停止移动动画
             if (Vector3.Distance(transform.position, preIdlePos) < .3f)
             {
+                charAnim.RePlaceAnim("idle", .2f);
                 StopNavMove();
             }
             SearchTarget();
@@ -151,7 +152,6 @@ public class ToyRobot : LifeBody {
     }
 
     protected virtual void StopNavMove() {
-        charAnim.RePlaceAnim("idle", .2f);
         nav.destination = transform.position;
         nav.Stop();
     }

@@ -16,11 +16,6 @@ public class UrlLabel : MonoBehaviour {
 			label = gameObject.AddComponent<UILabel>();
 		}
 		
-		if (string.IsNullOrEmpty(url) && !string.IsNullOrEmpty(label.text))
-		{
-			url = label.text;
-		}
-		
 		if (this.collider == null)
 		{
 			NGUITools.AddWidgetCollider(this.gameObject);
@@ -29,6 +24,12 @@ public class UrlLabel : MonoBehaviour {
 		if(!label.text.Contains("http://"))
 		{
 			label.text = "http://" + label.text;
+		}
+		
+		// Taken after the scheme is added, so the address opened is the one the label shows.
+		if (string.IsNullOrEmpty(url) && !string.IsNullOrEmpty(label.text))
+		{
+			url = label.text;
 		}
 		
 	}

@@ -212,8 +212,8 @@ public class WallCtrl : MonoBehaviour {
             }
             else
             {
-                // Spends the full current balance, not just the amount that was converted.
-                TapjoyPlugin.SpendTapPoints(this.score);
+                // Spends only the points converted: the remainder and points earned since stay.
+                TapjoyPlugin.SpendTapPoints(this.redeemGoldCount * 10);
             }
 
             BtnCloseWallPanel();
@@ -239,7 +239,7 @@ public class WallCtrl : MonoBehaviour {
             }
             else
             {
-                TapjoyPlugin.SpendTapPoints(this.score);
+                TapjoyPlugin.SpendTapPoints(this.currentScore);
             }
 
             BtnCloseWallPanel();

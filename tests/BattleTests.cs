@@ -78,6 +78,8 @@ namespace Game.Tests {
             Assert.Equal(600, boss.stat.HP);
             Assert.Equal(14, boss.stat.underAttackCount);
             Assert.Equal("" + ctrl.enemys.Count, Play.Find<UILabel>("LabKills").text.Split('/')[1]);
+            // CreateBoss hands back the boss it sent, not its prefab.
+            Assert.Contains(ctrl.CreateBoss(GM.FindBossStat("Boss01"), Vector3.zero), ctrl.enemys);
             Play.NoErrors();
         }
 
@@ -187,13 +189,13 @@ namespace Game.Tests {
         }
 
         [Fact]
-        public void PauseSavesTheBattleAndTheNextCallLoadsIt() {
+        public void PauseSavesTheBattleAndResumeLoadsIt() {
             Play.Level("InitLevel_1_1", Difficulty.Easy);
             GameSceneData data = GM.gameData;
             Play.Do("pause");
             Assert.Equal("{}", KMTools.Decrypt(PlayerPrefs.GetString("bd", ""), Play.Password));
             Assert.Same(data, GM.gameData);
-            Play.Do("pause");
+            Play.Do("resume");
             Assert.NotSame(data, GM.gameData);
             Assert.NotNull(GM.gameData);
             Play.NoErrors();

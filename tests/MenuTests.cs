@@ -103,11 +103,13 @@ namespace Game.Tests {
         [Fact]
         public void PauseSavesResumeLoadsAndABrokenSaveIsReadFromItsBackup() {
             Play.Menu();
-            Play.Do("click BtnSelectPlayer1");
+            // Unity tells of a resume at the start too, before any pause.
+            Play.Do("click BtnSelectPlayer1", "resume");
             GM.UpgradeTower("T0101_CrossBow");
             Play.Do("pause");
+            Assert.Equal(2, Crossbow());
             GM.UpgradeTower("T0101_CrossBow");
-            Play.Do("pause");
+            Play.Do("resume");
             Assert.Equal(2, Crossbow());
 
             PlayerPrefs.SetString(Slot1, "not a save");

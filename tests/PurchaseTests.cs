@@ -90,15 +90,21 @@ namespace Game.Tests {
             Assert.Contains("Tapjoy: offer wall", Play.Do("send WallCtrl BtnToWall"));
             PlayerData before = Play.Saved();
 
+            // Points earned since the panel showed its 120 are not spent with them.
+            TapjoyPlugin.AwardTapPoints(7);
             Play.Do("send WallCtrl BtnRedeemGold");
             Assert.False(Shown("PnlWall"));
-            Assert.Equal(0, TapjoyPlugin.QueryTapPoints());
+            Assert.Equal(7, TapjoyPlugin.QueryTapPoints());
             Assert.Equal(before.playerGold + 12, Play.Saved().playerGold);
 
-            // New points: not redeemed within 3 seconds of the last, and redeemed only once.
-            TapjoyPlugin.AwardTapPoints(40);
-            Play.Do("send WallCtrl BtnCloseWallPanel", "send WallCtrl BtnRedeemEXP");
+            // New points: not redeemed within 3 seconds of the last, and redeemed only once; those
+            // earned since the panel showed 7 stay for the next redemption.
+            TapjoyPlugin.AwardTapPoints(33);
+            Play.Do("send WallCtrl BtnRedeemEXP");
             Assert.Equal(before.playerPoint, Play.Saved().playerPoint);
+            Play.Do("wait 3.1", "send WallCtrl BtnRedeemEXP");
+            Assert.Equal(before.playerPoint + 35, Play.Saved().playerPoint);
+            Assert.Equal(33, TapjoyPlugin.QueryTapPoints());
             Play.Do("wait 3.1", "send WallCtrl BtnRedeemEXP", "wait 3.1", "send WallCtrl BtnRedeemEXP", "send WallCtrl BtnRedeemGold");
             Assert.Equal(before.playerPoint + 200, Play.Saved().playerPoint);
             Assert.Equal(before.playerGold + 12, Play.Saved().playerGold);
@@ -138,6 +144,9 @@ namespace Game.Tests {
             Assert.Equal(string.Empty, Play.Do("click BtnOpenURL"));
             link.url = "https://a.b.cn";
             Assert.Equal("OpenURL https://a.b.cn\n", Play.Do("click BtnOpenURL"));
+            // A link label's text without a scheme opens with the scheme it is shown with.
+            Make.Label(Engine.Find("UrlLabel").transform.parent.gameObject, "Link", "a.b.cn").gameObject.AddComponent<UrlLabel>();
+            Assert.Equal("OpenURL http://a.b.cn\n", Play.Do("wait 0.1", "click Link"));
             Play.NoErrors();
         }
     }

@@ -175,6 +175,13 @@ namespace Game.Tests {
             hero.stat.HP = 100;
             Play.Do("click PotionHP");
             Assert.Equal(100 + 20, hero.stat.HP);
+            // A robot with a zombie in reach swings, and the swing plays on.
+            ToyRobot robot = (ToyRobot)Object.FindObjectOfType(typeof(ToyRobot));
+            Spawn("EnemyNormalZombie", robot.transform.position + new Vector3(1, 0, 0));
+            AnimationState swing = robot.animation["attack01"];
+            for (int i = 0; i < 200 && !swing.enabled; i++) Engine.Step();
+            Play.Do("wait 0.2");
+            Assert.True(swing.enabled);
             Play.NoErrors();
         }
 

@@ -81,9 +81,9 @@ namespace UnityEngine {
             return null;
         }
 
-        public static void SendToAll(string message) {
+        public static void SendToAll(string message, object arg = null) {
             foreach (GameObject go in objects.ToArray())
-                if (!go.destroyed) Send(go, message, false, null, SendMessageOptions.DontRequireReceiver);
+                if (!go.destroyed) Send(go, message, arg != null, arg, SendMessageOptions.DontRequireReceiver);
         }
 
         public static void Run(float seconds) {
