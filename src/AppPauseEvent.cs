@@ -9,7 +9,7 @@ public class AppPauseEvent : MonoBehaviour
 	{
             if (!pause)
             {
-                GM.LoadPlayerDate();
+                GM.LoadPlayerData();
                 if (GameCtrl.self != null)
                 {
                     GM.LoadBattleData();

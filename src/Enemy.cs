@@ -285,7 +285,7 @@ public class Enemy : LifeBody {
 	/// <summary>
 	/// Cancels any pending delayed hit or shot so a staggered or dying enemy never lands one.
 	/// </summary>
-	protected override void CanInvokeEventByUnderAttack()
+	protected override void CancelInvokeEventByUnderAttack()
 	{
 		CancelInvoke("AttackSphere");
 		CancelInvoke("CreateFire");
@@ -297,7 +297,7 @@ public class Enemy : LifeBody {
 		// twice.
 		if (!isDead)
 		{
-			CanInvokeEventByUnderAttack();
+			CancelInvokeEventByUnderAttack();
 			AddBackForce(10);
 			nav.Stop();
 			isDead = true;
@@ -405,7 +405,7 @@ public class Enemy : LifeBody {
 		{
 			BreakEventByUnderAttack(hitRecover);
 
-			CanInvokeEventByUnderAttack();
+			CancelInvokeEventByUnderAttack();
 		}
 		base.UnderAttack(atk, hitRecover);
 	}

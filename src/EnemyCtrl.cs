@@ -21,7 +21,7 @@ public class EnemyCtrl : MonoBehaviour {
 		self = GetComponent<EnemyCtrl>();
 	}
 
-	public Enemy FindEnemyPreByStat(string strKey)
+	public Enemy FindEnemyPreByStrKey(string strKey)
 	{
 		for (int i = 0; i < allEnemyPre.Count; i++)
 		{
@@ -37,7 +37,7 @@ public class EnemyCtrl : MonoBehaviour {
 	public Enemy CreateEnemy(StatEnemy s, Vector3 pos)
 	{
 		// An unknown key spawns nothing and returns null.
-		Enemy overdue = FindEnemyPreByStat(s.strKey);
+		Enemy overdue = FindEnemyPreByStrKey(s.strKey);
 		if (overdue != null)
 		{			
 			Enemy e = KMTools.AddChild<Enemy>(gameObject, overdue);

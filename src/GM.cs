@@ -2,7 +2,7 @@ using UnityEngine;
 using JsonFx.Json;
 
 /// <summary>
-/// Most members read the stat tables or playerData, so LoadJsonData and LoadPlayerDate must run
+/// Most members read the stat tables or playerData, so LoadJsonData and LoadPlayerData must run
 /// first or they throw NullReferenceException.
 /// </summary>
 public static class GM
@@ -435,7 +435,7 @@ public static class GM
 	}
 
     /// <summary>
-    /// An empty key is what LoadPlayerDate reads as nothing equipped; the level resets to 1.
+    /// An empty key is what LoadPlayerData reads as nothing equipped; the level resets to 1.
     /// </summary>
     public static void SetEquipped(EquipType et)
     {
@@ -735,28 +735,28 @@ public static class GM
 	
 	#region 为多玩家增加的存储改动
 	/// <summary>
-	/// Numbers other than 1 to 3 keep the previous keys. Call before LoadPlayerDate so the load
+	/// Numbers other than 1 to 3 keep the previous keys. Call before LoadPlayerData so the load
 	/// reads the chosen slot.
 	/// </summary>
 	public static void SelectPlayer(int slot){
 		if (slot == 1)
         {
-            playerDatePrefsName = playerKey01;
-            playerDatePrefsBak = playerKeyBak01;
+            playerDataPrefsName = playerKey01;
+            playerDataPrefsBak = playerKeyBak01;
         }
         else
             if (slot == 2)
             {
-                playerDatePrefsName = playerKey02;
-                playerDatePrefsBak = playerKeyBak02;
+                playerDataPrefsName = playerKey02;
+                playerDataPrefsBak = playerKeyBak02;
             }
             else
                 if (slot == 3)
                 {
-                    playerDatePrefsName = playerKey03;
-                    playerDatePrefsBak = playerKeyBak03;
+                    playerDataPrefsName = playerKey03;
+                    playerDataPrefsBak = playerKeyBak03;
                 }
-        AchievementCtrl.SelectPlayer(playerDatePrefsName);
+        AchievementCtrl.SelectPlayer(playerDataPrefsName);
 	}
 
     /// <summary>
@@ -765,17 +765,17 @@ public static class GM
 	public static string PlayerName()
     {
         string name = string.Empty;
-        if (playerDatePrefsName == playerKey01)
+        if (playerDataPrefsName == playerKey01)
         {
             name = "wp";
         }
         else
-            if (playerDatePrefsName == playerKey02)
+            if (playerDataPrefsName == playerKey02)
             {
                 name = "zr";
             }
             else
-                if (playerDatePrefsName == playerKey03)
+                if (playerDataPrefsName == playerKey03)
                 {
                     name = "qb";
                 }
@@ -785,16 +785,16 @@ public static class GM
 	/// <summary>
 	/// Slot 1 is active until SelectPlayer changes it.
 	/// </summary>
-	static string playerDatePrefsName = playerKey01;
-    static string playerDatePrefsBak = playerKeyBak01;
+	static string playerDataPrefsName = playerKey01;
+    static string playerDataPrefsBak = playerKeyBak01;
 
 	/// <summary>
 	/// The same ciphertext goes to primary and backup, then achievements are saved.
 	/// </summary>
 	public static void SavePlayerData(){
 		string json = JsonWriter.Serialize(playerData);
-        PlayerPrefs.SetString(playerDatePrefsName, KMTools.Encrypt(json, password));
-        PlayerPrefs.SetString(playerDatePrefsBak, KMTools.Encrypt(json, password));
+        PlayerPrefs.SetString(playerDataPrefsName, KMTools.Encrypt(json, password));
+        PlayerPrefs.SetString(playerDataPrefsBak, KMTools.Encrypt(json, password));
 
         AchievementCtrl.SaveAchievement();
 	}
@@ -803,9 +803,9 @@ public static class GM
 	/// Order: primary key, a fresh save when missing, backup when parsing fails, then the device
 	/// check. The equipped stats at the end need the equipment table from LoadJsonData.
 	/// </summary>
-	public static void LoadPlayerDate(){
+	public static void LoadPlayerData(){
 		
-		string encryptedStr = GetStr(playerDatePrefsName);
+		string encryptedStr = GetStr(playerDataPrefsName);
         string str = KMTools.Decrypt(encryptedStr, password);
       
         //首次进入游戏没有数据
@@ -821,7 +821,7 @@ public static class GM
         //有数据，但没有正确解密
         if (playerData == null)
         {
-            encryptedStr = GetStr(playerDatePrefsBak);
+            encryptedStr = GetStr(playerDataPrefsBak);
             str = KMTools.Decrypt(encryptedStr, password);
             playerData = ReadFileTool.JsonToClass<PlayerData>(str);
 
@@ -838,7 +838,7 @@ public static class GM
 		if (GetDeviceUniqueIdentifier() != playerData.device) {
 			
 			Debug.Log("设备名不同");
-			encryptedStr = GetStr(playerDatePrefsBak);
+			encryptedStr = GetStr(playerDataPrefsBak);
             str = KMTools.Decrypt(encryptedStr, password);
             playerData = ReadFileTool.JsonToClass<PlayerData>(str);
 			
@@ -944,7 +944,7 @@ public static class GM
 		
         string json = JsonWriter.Serialize(playerData);
         string encryptedStr = KMTools.Encrypt(json, password);
-        PlayerPrefs.SetString(playerDatePrefsName, encryptedStr);
+        PlayerPrefs.SetString(playerDataPrefsName, encryptedStr);
 
         return encryptedStr;
     }
@@ -973,7 +973,7 @@ public static class GM
         // Only the primary key is written; playerData is then emptied, so it must be reloaded
         // before further use.
         string json = JsonWriter.Serialize(playerData);
-        PlayerPrefs.SetString(playerDatePrefsName, KMTools.Encrypt(json, password));
+        PlayerPrefs.SetString(playerDataPrefsName, KMTools.Encrypt(json, password));
 
         playerData = new PlayerData();
 

@@ -67,7 +67,7 @@ public class LifeBody : MonoBehaviour {
         Hurt(atkFinal);
     }
 
-    protected virtual void CanInvokeEventByUnderAttack() {
+    protected virtual void CancelInvokeEventByUnderAttack() {
     }
 
     protected virtual LifeBody SearchTarget() {

@@ -126,7 +126,7 @@ public class MenuCtrl : MonoBehaviour
 
     public void LoadPlayerData()
     {
-        GM.LoadPlayerDate();
+        GM.LoadPlayerData();
 
         // Only one AppPauseEvent is ever added, even if this is called more than once.
         if (gameObject.GetComponent<AppPauseEvent>() == null)

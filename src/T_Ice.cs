@@ -4,7 +4,7 @@ public class T_Ice : Tower {
 	protected override void Attack ()
 	{
 		// The tower picks a new target before each shot, so it does not stay on one enemy.
-		NextTartet ();
+		NextTarget ();
 		if (attackTarget == null) {
 			state = CharState.Idle; 
 			return;
@@ -18,7 +18,7 @@ public class T_Ice : Tower {
 		}
 	}
 
-	protected override void NextTartet ()
+	protected override void NextTarget ()
 	{
 		Collider[] cColliders = Physics.OverlapSphere (transform.position, stat.ATKRange, LayerMaskCtrl.enemyLM);
 		foreach (Collider item in cColliders) {

@@ -33,13 +33,13 @@ public class T_WitchStaff : Tower {
         // The first potion goes at firePoint and later ones at firePoint2, so with maxCount above
         // 2 potions stack at firePoint2.
         if (potions.Count == 0)
-            p = KMTools.AddChild<PotionFormWitchStaff>(firePoint.gameObject, RangePotionPre(), false, true, false);
+            p = KMTools.AddChild<PotionFormWitchStaff>(firePoint.gameObject, RandomPotionPre(), false, true, false);
         else
-            p = KMTools.AddChild<PotionFormWitchStaff>(firePoint2.gameObject, RangePotionPre(), false, true, false);
+            p = KMTools.AddChild<PotionFormWitchStaff>(firePoint2.gameObject, RandomPotionPre(), false, true, false);
         p.Init(this);
         potions.Add(p);
     }
-    protected PotionFormWitchStaff RangePotionPre() {
+    protected PotionFormWitchStaff RandomPotionPre() {
         PotionFormWitchStaff p;
         // Even odds between the health and the mana potion, if OddsByInt(50) means a 50 percent
         // chance.

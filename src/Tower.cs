@@ -208,7 +208,7 @@ public class Tower : LifeBody {
     /// <summary>
     /// 死亡后进行下一个目标判断，遍历了附近角色
     /// </summary>
-    protected virtual void NextTartet() {
+    protected virtual void NextTarget() {
         // Assumes everything on the enemy layer has an Enemy component.
         foreach (Collider col in Physics.OverlapSphere(transform.position, stat.ATKRange, LayerMaskCtrl.enemyLM)) {
             Enemy e = col.GetComponent<Enemy>();

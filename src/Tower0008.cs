@@ -14,7 +14,7 @@ public class Tower0008 : Tower {
 		// A Static target is swapped for another; if none qualifies the old target is kept and
 		// fired at anyway.
 		if (attackTarget.state == CharState.Static) {
-			NextTartet ();
+			NextTarget ();
 		}
 		if (projectilePre) {
 			if (soundATK != null) {
@@ -49,7 +49,7 @@ public class Tower0008 : Tower {
 		}
 		return attackTarget;
 	}
-	protected override void NextTartet ()
+	protected override void NextTarget ()
 	{
 		Collider[] cColliders = Physics.OverlapSphere (transform.position, stat.ATKRange, LayerMaskCtrl.enemyLM);
 		foreach (Collider item in cColliders) {

@@ -89,7 +89,7 @@ public class TowerCtrl : MonoBehaviour {
                     TowerBase tow = hit.collider.GetComponent<TowerBase>();
                     // Mana and cooldown are charged only when BuildTower actually places a tower.
                     if (tow != null && tow.BuildTower(current.towerPrefab, GM.FindTowerStat(current.towerID)))
-                        current.SetColdDown();
+                        current.SetCooldown();
                     current = null;
                     gameCtrl.isDragIcon = false;
                 } else {
@@ -184,9 +184,9 @@ public class TowerCtrl : MonoBehaviour {
         }
     }
 
-    public void SetSelectSprEnble(bool isDis) {
+    public void SetSelectSprEnable(bool isEnable) {
         if (mSelect != null) {
-            mSelect.enabled = isDis;
+            mSelect.enabled = isEnable;
         }
     }
 

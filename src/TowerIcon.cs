@@ -179,7 +179,7 @@ public class TowerIcon : DragObject {
             }
         }
     }
-    public void SetColdDown() {
+    public void SetCooldown() {
         // Mana is taken here, after the build succeeds, not when the icon is pressed.
         player.stat.MP -= stat.needMP;//Icon对应的塔扣除player法力
         isCooldown = true;//有冷却

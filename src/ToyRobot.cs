@@ -138,9 +138,9 @@ public class ToyRobot : LifeBody {
         nav.speed = baseStat.moveSpeed * baseStat.speedScale;
 		// After 1.5 seconds the robot counts as ready, even if it has not reached the spawn point
 		// yet.
-		Invoke ("InvokInit", 1.5f);
+		Invoke ("InvokeInit", 1.5f);
     }
-	private void InvokInit(){
+	private void InvokeInit(){
 		isInitMove = false;
 		Init ();
 	}

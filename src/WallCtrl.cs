@@ -153,7 +153,7 @@ public class WallCtrl : MonoBehaviour {
     {
         if (isShowADWall)
         {
-            InsButtoToTable();
+            InsertButtonToTable();
             // Only the Android TapJoy prefab is used here; tapjoyButtonsPrefab is never added.
             if (wallType == WallType.YouMi)
             {
@@ -187,7 +187,7 @@ public class WallCtrl : MonoBehaviour {
         labRedeemEXP.text = this.redeemEXPCount.ToString();
     }
 
-    void InsButtoToTable()
+    void InsertButtonToTable()
     {
         KMTools.AddGameObj(iapTable.gameObject, freeBtnPrefab);
         iapTable.repositionNow = true;

@@ -113,13 +113,13 @@ namespace Game.Tests {
             Assert.Equal(2, Crossbow());
 
             PlayerPrefs.SetString(Slot1, "not a save");
-            GM.LoadPlayerDate();
+            GM.LoadPlayerData();
             Assert.Equal(2, Crossbow());
 
             // Neither copy decrypts: a fresh save.
             PlayerPrefs.SetString(Slot1, "not a save");
             PlayerPrefs.SetString(Slot1Bak, KMTools.Encrypt(KMTools.Decrypt(PlayerPrefs.GetString(Slot1Bak, ""), Password), "another key"));
-            GM.LoadPlayerDate();
+            GM.LoadPlayerData();
             Assert.Equal(1, Crossbow());
             Play.NoErrors();
         }

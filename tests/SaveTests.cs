@@ -14,7 +14,7 @@ namespace Game.Tests {
             GM.LoadJsonData();
             GM.SelectPlayer(2);
 
-            GM.LoadPlayerDate();
+            GM.LoadPlayerData();
 
             PlayerData saved = Play.Saved(Slot2Key);
             Assert.Equal("T0101_CrossBow", saved.existingTower[0]);
@@ -26,7 +26,7 @@ namespace Game.Tests {
             // A change saved now must be what the next load reads, not a fresh save.
             GM.UpgradeTower("T0101_CrossBow");
             GM.SavePlayerData();
-            GM.LoadPlayerDate();
+            GM.LoadPlayerData();
 
             Assert.Equal(2, GM.FindTLevelByStrKey("T0101_CrossBow"));
             Assert.Equal(2, Play.Saved(Slot2Key).towerLevel[0]);

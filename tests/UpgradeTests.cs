@@ -77,7 +77,7 @@ namespace Game.Tests {
 
             // Slot 2 has only the crossbow.
             GM.SelectPlayer(2);
-            GM.LoadPlayerDate();
+            GM.LoadPlayerData();
             UnlockSkillCtrl.self.UnlockTower();
             Assert.True(Locked("T0103_Ice"));
             Assert.False(Play.Find<UITower>("UITower_T0103_Ice").isUnlock);
