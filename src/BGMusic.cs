@@ -7,14 +7,14 @@ public class BGMusic : MonoBehaviour {
 	
 	// Use this for initialization
 	void Start () {
-		int num = GameCtrl.self.level.levelIndex;
+		int levelIndex = GameCtrl.self.level.levelIndex;
 		
 		// Clips cycle by level index: 0,3,6 play clip 1; 2,5,8 play clip 2; 1,4,7 play clip 3.
-		if(num % 3 == 0)
+		if(levelIndex % 3 == 0)
 		{
 			PlayAudio(bgMusic01);
 		}
-		else if((num+1) % 3 == 0)
+		else if((levelIndex+1) % 3 == 0)
 		{
 			PlayAudio(bgMusic02);
 		}

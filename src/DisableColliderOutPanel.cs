@@ -35,23 +35,23 @@ public class DisableColliderOutPanel : MonoBehaviour
             // Items are checked again only when the clip offset has moved.
             if (previousX != panel.clipRange.x)
             {
-                foreach (var obj in items)
+                foreach (var col in items)
                 {
                     // Horizontal: inside means between topOrLeft.x and bottomOrRight.x, edges
                     // included.
-                    if (obj.transform.position.x >= topOrLeft.position.x
-                        && obj.transform.position.x <= bottomOrRight.position.x)
+                    if (col.transform.position.x >= topOrLeft.position.x
+                        && col.transform.position.x <= bottomOrRight.position.x)
                     {
-                        if (!obj.enabled)
+                        if (!col.enabled)
                         {
-                            obj.enabled = true;
+                            col.enabled = true;
                         }
                     }
                     else
                     {
-                        if (obj.enabled)
+                        if (col.enabled)
                         {
-                            obj.enabled = false;
+                            col.enabled = false;
                         }
 
                     }
@@ -64,22 +64,22 @@ public class DisableColliderOutPanel : MonoBehaviour
         {
             if (previousY != panel.clipRange.y)
             {
-                foreach (var obj in items)
+                foreach (var col in items)
                 {
                     // Vertical: the top has the larger y, so inside means bottom.y <= y <= top.y.
-                    if (obj.transform.position.y <= topOrLeft.position.y
-                        && obj.transform.position.y >= bottomOrRight.position.y)
+                    if (col.transform.position.y <= topOrLeft.position.y
+                        && col.transform.position.y >= bottomOrRight.position.y)
                     {
-                        if (!obj.enabled)
+                        if (!col.enabled)
                         {
-                            obj.enabled = true;
+                            col.enabled = true;
                         }
                     }
                     else
                     {
-                        if (obj.enabled)
+                        if (col.enabled)
                         {
-                            obj.enabled = false;
+                            col.enabled = false;
                         }
 
                     }

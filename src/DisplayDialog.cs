@@ -2,16 +2,16 @@ using UnityEngine;
 
 public class DisplayDialog : MonoBehaviour {
 	public UILabel mLabel;
-	private TypewriterEffect we{	get{return this.GetComponentInChildren<TypewriterEffect>();}}
+	private TypewriterEffect typewriter{	get{return this.GetComponentInChildren<TypewriterEffect>();}}
 	private string toText;
 	
 	void OnClick()
 	{
 		// The first click ends the typewriter and shows the full text. A click with no effect
 		// running continues the dialogue.
-		if(null != we)//关闭文字效果
+		if(null != typewriter)//关闭文字效果
 		{
-			Destroy(we);
+			Destroy(typewriter);
 			mLabel.text = toText;
 		}
 		else

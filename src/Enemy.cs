@@ -261,8 +261,8 @@ public class Enemy : LifeBody {
 	{
 		// Only colliders on the player layer mask are found; each must carry a LifeBody or the
 		// call below throws.
-		Collider[] coliders = Physics.OverlapSphere (firePoint.position, radius, targetLM);
-		foreach (Collider c in coliders)
+		Collider[] colliders = Physics.OverlapSphere (firePoint.position, radius, targetLM);
+		foreach (Collider c in colliders)
 		{
 			if (c != collider)
 			{
@@ -420,7 +420,7 @@ public class Enemy : LifeBody {
 
 	protected virtual void BreakEventByUnderAttack(float hitRecover)
 	{
-		float uderATime = UnderAttackTime(hitRecover);
+		float underATime = UnderAttackTime(hitRecover);
 
 		state = CharState.UnderAttack;
 		charAnim.PlayAfterStop("underAttack");
@@ -440,7 +440,7 @@ public class Enemy : LifeBody {
 		if (eventCtrl.isSetRimByBreakEvent)
 		{
 			SetRim(eventCtrl.changeColor,eventCtrl.power,
-			       eventCtrl.isAutoChangeTime ? uderATime : eventCtrl.changeTime);
+			       eventCtrl.isAutoChangeTime ? underATime : eventCtrl.changeTime);
 		}
 	}
 
@@ -477,8 +477,8 @@ public class Enemy : LifeBody {
 		Vector3 pos = transform.position;
 
 		float d = dis;
-		Collider[] coliders = Physics.OverlapSphere(transform.position, stat.lookRange, targetLM);
-		foreach (Collider c in coliders)
+		Collider[] colliders = Physics.OverlapSphere(transform.position, stat.lookRange, targetLM);
+		foreach (Collider c in colliders)
 		{
 			if (c != collider)
 			{

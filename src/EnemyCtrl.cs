@@ -37,10 +37,10 @@ public class EnemyCtrl : MonoBehaviour {
 	public Enemy CreateEnemy(StatEnemy s, Vector3 pos)
 	{
 		// An unknown key spawns nothing and returns null.
-		Enemy overdue = FindEnemyPreByStrKey(s.strKey);
-		if (overdue != null)
+		Enemy prefab = FindEnemyPreByStrKey(s.strKey);
+		if (prefab != null)
 		{			
-			Enemy e = KMTools.AddChild<Enemy>(gameObject, overdue);
+			Enemy e = KMTools.AddChild<Enemy>(gameObject, prefab);
 			e.transform.position = pos;
 			e.Init(s, GameCtrl.self.level);
 
@@ -85,10 +85,10 @@ public class EnemyCtrl : MonoBehaviour {
 
 	public Boss CreateBoss(StatEnemy s, Vector3 pos)
 	{
-		Boss overdue = FindBossByStrKey(s.strKey);
-		if (overdue != null)
+		Boss prefab = FindBossByStrKey(s.strKey);
+		if (prefab != null)
 		{			
-			Boss e = KMTools.AddChild<Boss>(gameObject, overdue);
+			Boss e = KMTools.AddChild<Boss>(gameObject, prefab);
 			e.transform.position = pos;
 			e.Init(s);
 

@@ -33,26 +33,26 @@ public class EquipUpgradeCtrl : MonoBehaviour
     /// Chance to succeed as a percent by current level: 100 at level 1, dropping to 30 at level 9
     /// and 0 at level 10. Levels not in the table give 100.
     /// </summary>
-    protected int succeeRate
+    protected int successRate
     {
         get
         {
-            var par = 100;
+            var rate = 100;
             var level = PropsCtrl.self.currentSlot.props.stat.level;
             switch (level)
             {
-                case 1: par = 100; break;
-                case 2: par = 95; break;
-                case 3: par = 90; break;
-                case 4: par = 80; break;
-                case 5: par = 70; break;
-                case 6: par = 60; break;
-                case 7: par = 50; break;
-                case 8: par = 40; break;
-                case 9: par = 30; break;
-                case 10: par = 0; break;
+                case 1: rate = 100; break;
+                case 2: rate = 95; break;
+                case 3: rate = 90; break;
+                case 4: rate = 80; break;
+                case 5: rate = 70; break;
+                case 6: rate = 60; break;
+                case 7: rate = 50; break;
+                case 8: rate = 40; break;
+                case 9: rate = 30; break;
+                case 10: rate = 0; break;
             }
-            return par;
+            return rate;
         }
     }
 
@@ -207,8 +207,8 @@ public class EquipUpgradeCtrl : MonoBehaviour
 
     protected bool CalcResult()
     {
-        // Rolls against succeeRate; at rate 0 the level-10 check has already stopped the roll.
-        return KMTools.OddsByInt(succeeRate);
+        // Rolls against successRate; at rate 0 the level-10 check has already stopped the roll.
+        return KMTools.OddsByInt(successRate);
     }
 
     public void BtnToUpgradePnl()
@@ -233,7 +233,7 @@ public class EquipUpgradeCtrl : MonoBehaviour
         // Stats for the next level; the cap check before this keeps level+1 from going past 10.
         var next = GM.FindEquipStat(current.strKey, current.level + 1);
 
-        labSucceesRate.text = this.succeeRate + "%";
+        labSucceesRate.text = this.successRate + "%";
 
         sprEquip.spriteName = current.strKey;
         labLevelEquip.text = current.level.ToString();
@@ -250,55 +250,55 @@ public class EquipUpgradeCtrl : MonoBehaviour
             Destroy(t.gameObject);
         }
 
-        EquipUpgradeInfo sss;
+        EquipUpgradeInfo info;
         // Only stats the item has (nonzero values) get a before/after row.
         if (current.HP != 0)
         {
-            sss=KMTools.AddChild<EquipUpgradeInfo>(tblStat.gameObject, preHP);
-            sss.labPrevious.text = current.HP.ToString();
-            sss.labAfter.text = next.HP.ToString();
+            info=KMTools.AddChild<EquipUpgradeInfo>(tblStat.gameObject, preHP);
+            info.labPrevious.text = current.HP.ToString();
+            info.labAfter.text = next.HP.ToString();
         }
         if (current.MP != 0)
         {
-            sss = KMTools.AddChild<EquipUpgradeInfo>(tblStat.gameObject, preMP);
-            sss.labPrevious.text = current.MP.ToString();
-            sss.labAfter.text = next.MP.ToString();
+            info = KMTools.AddChild<EquipUpgradeInfo>(tblStat.gameObject, preMP);
+            info.labPrevious.text = current.MP.ToString();
+            info.labAfter.text = next.MP.ToString();
         }
         if (current.ATK != 0)
         {
-            sss = KMTools.AddChild<EquipUpgradeInfo>(tblStat.gameObject, preATK);
-            sss.labPrevious.text = current.ATK.ToString();
-            sss.labAfter.text = next.ATK.ToString();
+            info = KMTools.AddChild<EquipUpgradeInfo>(tblStat.gameObject, preATK);
+            info.labPrevious.text = current.ATK.ToString();
+            info.labAfter.text = next.ATK.ToString();
         }
         if (current.DEF != 0)
         {
-            sss = KMTools.AddChild<EquipUpgradeInfo>(tblStat.gameObject, preDEF);
-            sss.labPrevious.text = current.DEF.ToString();
-            sss.labAfter.text = next.DEF.ToString();
+            info = KMTools.AddChild<EquipUpgradeInfo>(tblStat.gameObject, preDEF);
+            info.labPrevious.text = current.DEF.ToString();
+            info.labAfter.text = next.DEF.ToString();
         }
         if (current.moveSpeed != 0)
         {
-            sss = KMTools.AddChild<EquipUpgradeInfo>(tblStat.gameObject, preMoveSpeed);
-            sss.labPrevious.text = current.moveSpeed.ToString();
-            sss.labAfter.text = next.moveSpeed.ToString();
+            info = KMTools.AddChild<EquipUpgradeInfo>(tblStat.gameObject, preMoveSpeed);
+            info.labPrevious.text = current.moveSpeed.ToString();
+            info.labAfter.text = next.moveSpeed.ToString();
         }
         if (current.hitRecover != 0)
         {
-            sss = KMTools.AddChild<EquipUpgradeInfo>(tblStat.gameObject, preHitRecover);
-            sss.labPrevious.text = current.hitRecover.ToString();
-            sss.labAfter.text = next.hitRecover.ToString();
+            info = KMTools.AddChild<EquipUpgradeInfo>(tblStat.gameObject, preHitRecover);
+            info.labPrevious.text = current.hitRecover.ToString();
+            info.labAfter.text = next.hitRecover.ToString();
         }
         if (current.force != 0)
         {
-            sss = KMTools.AddChild<EquipUpgradeInfo>(tblStat.gameObject, preForce);
-            sss.labPrevious.text = current.force.ToString();
-            sss.labAfter.text = next.force.ToString();
+            info = KMTools.AddChild<EquipUpgradeInfo>(tblStat.gameObject, preForce);
+            info.labPrevious.text = current.force.ToString();
+            info.labAfter.text = next.force.ToString();
         }
         if (current.MPRecover != 0)
         {
-            sss = KMTools.AddChild<EquipUpgradeInfo>(tblStat.gameObject, preMPRecover);
-            sss.labPrevious.text = current.MPRecover.ToString();
-            sss.labAfter.text = next.MPRecover.ToString();
+            info = KMTools.AddChild<EquipUpgradeInfo>(tblStat.gameObject, preMPRecover);
+            info.labPrevious.text = current.MPRecover.ToString();
+            info.labAfter.text = next.MPRecover.ToString();
         }
 
         tblStat.repositionNow = true;

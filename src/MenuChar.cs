@@ -95,14 +95,14 @@ public class MenuChar : MonoBehaviour
 	
 	public void UpdateEquipped ()
 	{
-		GameObject wea = FindWeaponByName( GM.getStrKeyWeapon);
+		GameObject weaponPre = FindWeaponByName( GM.getStrKeyWeapon);
 		
 		if (currentWeapon != null) 
 			Destroy (currentWeapon);
 		
 		
 		#region TempUpdateWeapon
-		currentWeapon = KMTools.AddGameObj(weaponPos, wea, true, false);
+		currentWeapon = KMTools.AddGameObj(weaponPos, weaponPre, true, false);
 		#endregion
 	}
 	

@@ -205,9 +205,9 @@ public class MenuCtrl : MonoBehaviour
 
     /// <summary>
     /// Shows go and hides every other registered panel. A panel that is not in the list stays as it
-    /// is. isRemove moves go to the world origin.
+    /// is. isToOrigin moves go to the world origin.
     /// </summary>
-    public void ToPanel(GameObject go, bool isRemove)
+    public void ToPanel(GameObject go, bool isToOrigin)
     {
         KMTools.SetActive(go, true);
         for (int i = 0; i < panels.Count; i++)
@@ -218,7 +218,7 @@ public class MenuCtrl : MonoBehaviour
             }
         }
 
-        if (isRemove)
+        if (isToOrigin)
         {
             go.transform.position = Vector3.zero;
         }

@@ -20,9 +20,9 @@ public class PotionFormWitchStaff : Potion {
 	{
 		// Pickups made before Init are ignored.
 		if (isInit) {
-			Char tower = target.GetComponent<Char> ();
-			if (tower) {
-				tower.Recover (pType, recover);
+			Char player = target.GetComponent<Char> ();
+			if (player) {
+				player.Recover (pType, recover);
 				if (parent) {
 					parent.RemovePotion (this); 
 				}

@@ -8,13 +8,13 @@ public class ProjectileT0002 : ProjectileTower {
 			//范围效果
 			Collider[] cColliders = Physics.OverlapSphere (target.transform.position, radius * 3, LayerMaskCtrl.enemyLM);
 			foreach (Collider item in cColliders) {
-				LifeBody obj = item.GetComponent<LifeBody> ();
-				if (obj != null) {
+				LifeBody body = item.GetComponent<LifeBody> ();
+				if (body != null) {
 					// If a burn is already active it is extended instead of adding a second one.
-					if (obj.gameObject.GetComponent<AttributeFire> () == null) {
-						obj.gameObject.AddComponent <AttributeFire> ().Init (stat.statTime, FireATK (), Frequency ());
+					if (body.gameObject.GetComponent<AttributeFire> () == null) {
+						body.gameObject.AddComponent <AttributeFire> ().Init (stat.statTime, FireATK (), Frequency ());
 					} else {
-						obj.gameObject.GetComponent<AttributeFire> ().Append (stat.statTime, FireATK (), Frequency ());
+						body.gameObject.GetComponent<AttributeFire> ().Append (stat.statTime, FireATK (), Frequency ());
 					}
 				}
 			}

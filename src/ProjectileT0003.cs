@@ -8,12 +8,12 @@ public class ProjectileT0003 : ProjectileTower {
 			// applies the normal hit.
 			Collider[] cColliders = Physics.OverlapSphere (target.transform.position, radius * 3, LayerMaskCtrl.enemyLM);
 			foreach (Collider item in cColliders) {
-				LifeBody obj = item.GetComponent<LifeBody> ();
-				if (obj != null) {
-					if (obj.gameObject.GetComponent<AttributeIce> () == null) {
-						obj.gameObject.AddComponent <AttributeIce> ().Init (stat.statTime, Odds (), FreezeTime (), SlowDown ());
+				LifeBody body = item.GetComponent<LifeBody> ();
+				if (body != null) {
+					if (body.gameObject.GetComponent<AttributeIce> () == null) {
+						body.gameObject.AddComponent <AttributeIce> ().Init (stat.statTime, Odds (), FreezeTime (), SlowDown ());
 					} else {
-						obj.gameObject.GetComponent<AttributeIce> ().Append (stat.statTime, Odds (), FreezeTime (), SlowDown ());
+						body.gameObject.GetComponent<AttributeIce> ().Append (stat.statTime, Odds (), FreezeTime (), SlowDown ());
 					}
 				}
 			}

@@ -45,8 +45,8 @@ public class ProjectileT0004 : ProjectileTower {
 			return;
 		}
 		// Each enemy is hit only once, however many collision checks find it.
-		foreach (LifeBody obj in atkTargets) {
-			if (obj == target) {
+		foreach (LifeBody hit in atkTargets) {
+			if (hit == target) {
 				return;
 			}
 		}

@@ -34,8 +34,8 @@ public class ProjectileT0006 : ProjectileTower {
 		if (isAtk) {
 			return;
 		}
-		foreach (LifeBody obj in atkTargets) {
-			if (obj == target) {
+		foreach (LifeBody hit in atkTargets) {
+			if (hit == target) {
 				return;
 			}
 		}

@@ -33,17 +33,17 @@ public class T_Bola : Tower {
 		Vector3 pos = firePoint.position;
 		Collider[] cColliders = Physics.OverlapSphere (pos, radius, LayerMaskCtrl.enemyLM);
 		foreach (Collider item in cColliders) {
-			Enemy obj = item.GetComponent<Enemy> (); 
-			if (obj != null) {
-				obj.UnderAttackByBody (this);
+			Enemy enemy = item.GetComponent<Enemy> (); 
+			if (enemy != null) {
+				enemy.UnderAttackByBody (this);
 				//破甲效果
-				AttributeRendArmor sttr = obj.gameObject.GetComponent<AttributeRendArmor> ();
+				AttributeRendArmor rendArmor = enemy.gameObject.GetComponent<AttributeRendArmor> ();
 				// A second hit only extends the armour break; the strength from the first hit is
 				// kept.
-				if (sttr == null) {
-					obj.gameObject.AddComponent <AttributeRendArmor> ().Init (stat.statTime, ParamRendArmor ());
+				if (rendArmor == null) {
+					enemy.gameObject.AddComponent <AttributeRendArmor> ().Init (stat.statTime, ParamRendArmor ());
 				} else 
-					sttr.Append (stat.statTime);
+					rendArmor.Append (stat.statTime);
 			}
 			// Knockback and the hit effect apply to any collider with a rigidbody, even one with
 			// no Enemy component.

@@ -23,9 +23,9 @@ public class T_Telsa : Tower {
 		// started the attack.
 		Collider[] cColliders = Physics.OverlapSphere (transform.position, stat.ATKRange, targetLM);
 		foreach (Collider item in cColliders) {
-			LifeBody obj = item.GetComponent<LifeBody> (); 
-			if (obj != null) {
-				attackTarget = obj;
+			LifeBody body = item.GetComponent<LifeBody> (); 
+			if (body != null) {
+				attackTarget = body;
 				break;
 			}
 		}
@@ -38,12 +38,12 @@ public class T_Telsa : Tower {
 		}
 	}
 	
-	private void AttackEffect (Vector3 topos)
+	private void AttackEffect (Vector3 toPos)
 	{
-		LineRenderer obj = KMTools.AddChild<LineRenderer> (gameObject, lightningPre);
-		obj.SetPosition (0, firePoint.position);
-		obj.SetPosition (1, topos);
+		LineRenderer lightning = KMTools.AddChild<LineRenderer> (gameObject, lightningPre);
+		lightning.SetPosition (0, firePoint.position);
+		lightning.SetPosition (1, toPos);
 		// The lightning line is shown for 0.1 seconds.
-		Destroy (obj.gameObject, 0.1f);
+		Destroy (lightning.gameObject, 0.1f);
 	}
 }

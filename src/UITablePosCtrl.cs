@@ -3,18 +3,18 @@ using UnityEngine;
 
 public class UITablePosCtrl : MonoBehaviour {
 	UITable mTable; 
-	Transform chile;
+	Transform child;
 	void Awake()
 	{
 		mTable = this.GetComponent<UITable>();
 	}
 	void Update()
 	{
-		if(null==chile)
+		if(null==child)
 		{
 			// Caches only the first child; reordering later does not change it.
 			foreach (Transform tran in transform){
-				chile = tran;
+				child = tran;
 				break;
 			}
 		}
@@ -22,13 +22,13 @@ public class UITablePosCtrl : MonoBehaviour {
 		{
 			Object.Destroy(this);
 		}
-		else if(null!=chile)
+		else if(null!=child)
 		{
 			// The table takes the child's position with x negated, e.g. child (50,10,0) gives
 			// (-50,10,0).
-			if(transform.localPosition.x != -chile.localPosition.x)
+			if(transform.localPosition.x != -child.localPosition.x)
 			{
-				Vector3 localPos = chile.localPosition;
+				Vector3 localPos = child.localPosition;
 				localPos.x = - localPos.x;
 				transform.localPosition = localPos;
 			}

@@ -29,22 +29,22 @@ public class WallCtrl : MonoBehaviour {
     {
         get
         {
-            // currentInt is 0 only before the first read, since every later value is a nonzero
+            // currentWallType is 0 only before the first read, since every later value is a nonzero
             // enum value.
-            if (currentInt == 0)
+            if (currentWallType == 0)
             {
-                currentInt = PlayerPrefs.GetInt(WALL_Prefs_KEY, 0);
-                if (currentInt == 0)
+                currentWallType = PlayerPrefs.GetInt(WALL_Prefs_KEY, 0);
+                if (currentWallType == 0)
                 {
                     PlayerPrefs.SetInt(WALL_Prefs_KEY, (int)WallType.TapJoy);
-                    currentInt = (int)WallType.TapJoy;
+                    currentWallType = (int)WallType.TapJoy;
                 }
             }
-            return (WallType)currentInt;
+            return (WallType)currentWallType;
         }
     }
 
-    private static int currentInt ;
+    private static int currentWallType;
 
     /// <summary>
     /// 是否显示广告

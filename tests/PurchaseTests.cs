@@ -12,7 +12,7 @@ namespace Game.Tests {
 
         // WallCtrl caches the provider it read from PlayerPrefs; a new game reads it again.
         static void ForgetWallType() {
-            typeof(WallCtrl).GetField("currentInt", BindingFlags.NonPublic | BindingFlags.Static).SetValue(null, 0);
+            typeof(WallCtrl).GetField("currentWallType", BindingFlags.NonPublic | BindingFlags.Static).SetValue(null, 0);
         }
 
         [Fact]
