@@ -29,8 +29,7 @@ public class BtnBuy : MonoBehaviour
         }
         else
         {
-            var ps = PropsCtrl.self.GetEmptyCharSlot();
-            if (ps != null)
+            if (PropsCtrl.self.GetEmptyCharSlot() != null)
             {
                 KMTools.SetActive(selectPanle, true);
             }

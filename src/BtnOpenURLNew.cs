@@ -10,10 +10,8 @@ public class BtnOpenURLNew : MonoBehaviour {
 	
 	void OnClick()
 	{	
-		string url = string.Empty;
-		
 		// The length and scheme rules match BtnOpenURL.
-		url = GlobalManager.isiOS ? url_IOS : url_Android;
+		string url = GlobalManager.isiOS ? url_IOS : url_Android;
 		
 		if(url.Length > 6)
 		{

@@ -136,7 +136,6 @@ public static class GM
     /// </summary>
     public static StatChar FindStatCharByLevel(int lv)
     {
-        StatChar stat = null;
         for (int i = 0; i < allStatChars.Length; i++)
         {
             if (lv == allStatChars[i].level)
@@ -144,7 +143,7 @@ public static class GM
                 return allStatChars[i].Copy();
             }
         }
-        return stat;
+        return null;
     }
 
     /// <summary>
@@ -188,22 +187,18 @@ public static class GM
     /// </summary>
     public static StatTower FindTowerStat(string strKey, int level)
     {
-        StatTower back = new StatTower();
         for (int i = 0; i < allStatTowers.Length; i++)
         {
             if (allStatTowers[i].strKey == strKey)
             {
                 if (allStatTowers[i].level == level)
                 {
-                    back = allStatTowers[i].Copy();
-                    return back;
+                    return allStatTowers[i].Copy();
                 }
             }
         }
 
-       
-
-        return back;
+        return new StatTower();
     }
 
     /// <summary>
@@ -519,8 +514,6 @@ public static class GM
     /// </summary>
     public static int FindEmptyBagIndexOfBag()
     {
-        // -1 means the bag is full.
-        int a = -1;
         for (int i = 0; i < playerData.bagProps.Length; i++)
         {
             if (string.IsNullOrEmpty(playerData.bagProps[i]))
@@ -528,7 +521,8 @@ public static class GM
                 return i;
             }
         }
-        return a;
+        // -1 means the bag is full.
+        return -1;
     }
 	
 	/// <summary>

@@ -81,16 +81,14 @@ public class MenuChar : MonoBehaviour
 	}
 	public GameObject FindWeaponByName(string name)
 	{
-		GameObject weapon = null;
 		for (int i = 0;i < weaponsPre.Length;i++)
 		{
 			if (weaponsPre[i].name == name)
 			{
-				weapon = weaponsPre[i];
-				return weapon;
+				return weaponsPre[i];
 			}
 		}
-		return weapon;
+		return null;
 	}
 	
 	public void UpdateEquipped ()

@@ -13,7 +13,7 @@ public class SetActive : MonoBehaviour
 	{
 		// The target's active state is set again every frame, so any outside change to it is
 		// undone.
-		if((bool)target && target.activeSelf != isActive)
+		if(target && target.activeSelf != isActive)
 			target.SetActive(isActive);
 	}
 }

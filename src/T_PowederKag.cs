@@ -79,7 +79,7 @@ public class T_PowederKag : Tower {
 	{
 		// Overrides the base death so the keg leaves the tower list and stops taking hits at once.
 		// The object is destroyed after deathTime.
-		base.enabled = false;
+		enabled = false;
 		ctrl.towersInScene.Remove (this);
 		collider.enabled = false;
 		Destroy (gameObject, deathTime);

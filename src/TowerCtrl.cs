@@ -111,15 +111,14 @@ public class TowerCtrl : MonoBehaviour {
     #region 塔的初始化，创建icons，图标
 
     private void InitTower() {
-        string[] arr = GM.unlockTowerStrKey;
         //创建所有可拥有的塔
-        foreach (string str in arr) {
+        foreach (string str in GM.unlockTowerStrKey) {
             if (!string.IsNullOrEmpty(str)) {
                 ids.Add(str);
             }
         }
         //如果小于5个显示5个按钮
-        if (ids.Count <= 5) {
+        if (ids.Count <= GUISelectTowerCtrl.maxCount) {
             CreateIconsByIDs();
             isSelectTower = false;
         } else {

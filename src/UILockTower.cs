@@ -51,8 +51,7 @@ public class UILockTower : MonoBehaviour {
     {
         // The tower unlocks on the first matching key. Empty entries are skipped, and if nothing
         // matches the tower is locked.
-        var unlockTowers = GM.unlockTowerStrKey;
-        foreach(var item in unlockTowers)
+        foreach(var item in GM.unlockTowerStrKey)
         {
             if(string.IsNullOrEmpty(item) == false)
             {

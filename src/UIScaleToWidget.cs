@@ -35,8 +35,7 @@ public class UIScaleToWidget : MonoBehaviour {
 				}
 			Vector3 curSize = new Vector3(target.relativeSize.x * target.transform.localScale.x,target.relativeSize.y * target.transform.localScale.y,1f);
 			// A label of 200×30 gives a scale of 220×40.
-			Vector3 s = new Vector3(xPadding,yPadding,0f) + curSize;
-			mWidget.transform.localScale = s;
+			mWidget.transform.localScale = new Vector3(xPadding,yPadding,0f) + curSize;
 		}
 	}
 }

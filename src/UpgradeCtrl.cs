@@ -96,7 +96,7 @@ public class UpgradeCtrl : MonoBehaviour
         if (statTower.level != 10)
         {
             nextLevelEXP.text = "[7FFF00]" + statTower.needEXP + "[-]";
-            KMTools.SetActive(btnUpgrade.gameObject, true);
+            KMTools.SetActive(btnUpgrade, true);
             labUpgrade.text = Localization.instance.Get("upgrade");
         }
         else
@@ -116,7 +116,6 @@ public class UpgradeCtrl : MonoBehaviour
             localRot = new Vector3(0, 180, 0);
         }
         current = KMTools.AddGameObj(modelPos, lastTower.modelPrefab);
-        current.transform.localPosition += new Vector3(0, 0, 0);
         current.transform.localEulerAngles = this.localRot;
         KMTools.SetActive(current, true);
 
@@ -174,7 +173,6 @@ public class UpgradeCtrl : MonoBehaviour
         current.transform.localScale = charPrefab.transform.localScale;
 
         current.transform.localEulerAngles = this.localRot;
-        current.transform.localPosition += new Vector3(0, 0, 0);
         KMTools.SetActive(current, true);
 
         //给当前物体添加碰撞
@@ -257,18 +255,18 @@ public class UpgradeCtrl : MonoBehaviour
     /// </summary>
     protected void AddEquipStat()
     {
-        StatEquip temp = GM.GetEquipped(EquipType.Cloth);
-        if (temp != null) AddEquipStat(temp);
-        temp = GM.GetEquipped(EquipType.Boot);
-        if (temp != null) AddEquipStat(temp);
-        temp = GM.GetEquipped(EquipType.Necklace);
-        if (temp != null) AddEquipStat(temp);
-        temp = GM.GetEquipped(EquipType.Helmet);
-        if (temp != null) AddEquipStat(temp);
-        temp = GM.GetEquipped(EquipType.Ring);
-        if (temp != null) AddEquipStat(temp);
-        temp = GM.GetEquipped(EquipType.Weapon);
-        if (temp != null) AddEquipStat(temp);
+        StatEquip equip = GM.GetEquipped(EquipType.Cloth);
+        if (equip != null) AddEquipStat(equip);
+        equip = GM.GetEquipped(EquipType.Boot);
+        if (equip != null) AddEquipStat(equip);
+        equip = GM.GetEquipped(EquipType.Necklace);
+        if (equip != null) AddEquipStat(equip);
+        equip = GM.GetEquipped(EquipType.Helmet);
+        if (equip != null) AddEquipStat(equip);
+        equip = GM.GetEquipped(EquipType.Ring);
+        if (equip != null) AddEquipStat(equip);
+        equip = GM.GetEquipped(EquipType.Weapon);
+        if (equip != null) AddEquipStat(equip);
     }
     protected void AddEquipStat(StatEquip s)
     {

@@ -81,8 +81,6 @@ public class ValueDetailForChar : MonoBehaviour
         {
             txtForce.text = s.force.ToString();
         }
-        // Unlike the bars above, force, hitRecover and moveSpeed are divided without a cast to
-        // float.
         slForce.sliderValue = s.force / maxStat.force;
 
         x = stat.hitRecover - s.hitRecover;
@@ -108,8 +106,7 @@ public class ValueDetailForChar : MonoBehaviour
         slSpeed.sliderValue = s.moveSpeed / maxStat.moveSpeed;
 
         // The tables are asked to reposition, because the label widths have changed.
-        var tables = GetComponentsInChildren<UITable>();
-        foreach(var item in tables)
+        foreach(var item in GetComponentsInChildren<UITable>())
         {
             item.repositionNow = true;
         }

@@ -29,11 +29,9 @@ public class ValueDetailForTower : MonoBehaviour {
         txtDEF.text = s.DEF + "";
         slDEF.sliderValue = s.DEF * 1.0f / maxStat.DEF;
         txtForce.text = s.force + "";
-        // The cast forces float division; without it, whole-number fields would round down to 0 or
-        // 1.
-        slForce.sliderValue = (float)s.force / maxStat.force;
+        slForce.sliderValue = s.force / maxStat.force;
         txtHit.text = s.hitRecover + "";
-        slHit.sliderValue = (float)s.hitRecover / maxStat.hitRecover;
+        slHit.sliderValue = s.hitRecover / maxStat.hitRecover;
         txtNeedMP.text = s.needMP + "";
         slNeedMP.sliderValue = s.needMP * 1.0f / maxStat.needMP;
 

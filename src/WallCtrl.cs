@@ -53,9 +53,7 @@ public class WallCtrl : MonoBehaviour {
     {
         get
         {
-            var isShow = false;
-            isShow = true;
-            return isShow;
+            return true;
         }
     }
 
