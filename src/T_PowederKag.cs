@@ -63,8 +63,8 @@ public class T_PowederKag : Tower {
 		// Death disables this script, so Attack cannot run again. The projectile is still fired in
 		// the same call.
 		Death (3);
-		for (int i = 0; i < child.Length; i++) {
-			child [i].enabled = false;
+		for (int i = 0; i < renderers.Length; i++) {
+			renderers [i].enabled = false;
 		}
 		if (projectilePre) {
 			if (soundATK != null) {

@@ -12,7 +12,7 @@ public class Tower : LifeBody {
     //控制器
     private TowerCtrl mCtrl;
     //renderer
-    private Renderer[] sprite;
+    private Renderer[] mRenderers;
     public AudioClip soundATK;
     //属性
     public StatTower stat = new StatTower();
@@ -33,11 +33,11 @@ public class Tower : LifeBody {
     /// <summary>
     /// Cached on first use, so renderers added to the tower later are not tinted by SetColor.
     /// </summary>
-    public Renderer[] child {
+    public Renderer[] renderers {
         get {
-            if (sprite == null)
-                sprite = gameObject.GetComponentsInChildren<Renderer>();
-            return sprite;
+            if (mRenderers == null)
+                mRenderers = gameObject.GetComponentsInChildren<Renderer>();
+            return mRenderers;
         }
     }
 
@@ -178,11 +178,11 @@ public class Tower : LifeBody {
     /// </summary>
     /// <param name="col"></param>
     public void SetColor(Color col) {
-        for (int i = 0; i < child.Length; i++) {
+        for (int i = 0; i < renderers.Length; i++) {
             // Only renderers using the rim shader are tinted; others keep their colour.
-            if (child[i].material.shader.name == "Hedgehog Team/Rim") {
-                child[i].renderer.material.SetColor("_RimColor", col);
-                child[i].renderer.material.SetFloat("_RimPower", 1);
+            if (renderers[i].material.shader.name == "Hedgehog Team/Rim") {
+                renderers[i].renderer.material.SetColor("_RimColor", col);
+                renderers[i].renderer.material.SetFloat("_RimPower", 1);
             }
         }
     }

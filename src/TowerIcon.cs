@@ -124,7 +124,7 @@ public class TowerIcon : DragObject {
 
                 Tower tar = target.gameObject.GetComponent<Tower>();
 
-                if (tar == null || tar.child == null)
+                if (tar == null || tar.renderers == null)
                     return;
                 // Adding the masks only matches a bitwise OR when the two layer masks share no
                 // bits.
@@ -158,7 +158,7 @@ public class TowerIcon : DragObject {
 
                 Tower tar = target.gameObject.GetComponent<Tower>();
 
-                if (tar == null || tar.child == null)
+                if (tar == null || tar.renderers == null)
                     return;
                 if (Physics.Raycast(ray, out hit, 100, LayerMaskCtrl.TBaseLM + LayerMaskCtrl.groundLM) && towerPrefab != null)
                 {
